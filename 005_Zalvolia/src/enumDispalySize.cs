@@ -1,0 +1,12 @@
+namespace Zalvolia
+{
+    /// <summary>
+    /// Screen layouts supported; values start at 1, so zero means none set.
+    /// </summary>
+    public enum enumDispalySize
+    {
+        QVGA = 1,
+        VGA = 2,
+        SQUARE_MC3000 = 3
+    }
+}

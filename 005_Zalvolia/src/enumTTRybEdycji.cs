@@ -1,0 +1,14 @@
+namespace Zalvolia
+{
+    /// <summary>
+    /// Editing mode codes, starting at 1.
+    /// </summary>
+    public enum enumTTRybEdycji
+    {
+        EdycjaDokumentu = 1,
+
+        EdycjaKompletacji = 2,
+
+        DodawanieTowaru = 3
+    }
+}
