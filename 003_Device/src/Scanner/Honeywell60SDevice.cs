@@ -47,6 +47,7 @@ namespace Device.Scanner
             _hsmDecodeAssembly.SetDecoderProperty(HSM.Embedded.Decoding.DecodeAssembly.RetailCodes.UPC_E0, 1);
             _hsmDecodeAssembly.SetDecoderProperty(HSM.Embedded.Decoding.DecodeAssembly.RetailCodes.UPC_E1, 1);
             _hsmDecodeAssembly.SetDecoderProperty(HSM.Embedded.Decoding.DecodeAssembly.RetailCodes.UPC_E, 1);
+            _hsmDecodeAssembly.DecodeEvent += HsmDecodeAssembly_DecodeEvent;
         }
 
 

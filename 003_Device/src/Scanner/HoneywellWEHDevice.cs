@@ -33,6 +33,7 @@ namespace Device.Scanner
 
             // Turns on keyboard wedge output for this symbology setting.
             _honeywellDecodeAssembly.EnableSymbology(HandHeldProducts.Embedded.Decoding.SymbologyConfigurator.Symbologies.KeyboardWedgeOutput, true);
+            _honeywellDecodeAssembly.DecodeEvent += HoneywellDecodeAssembly_DecodeEvent;
         }
 
 

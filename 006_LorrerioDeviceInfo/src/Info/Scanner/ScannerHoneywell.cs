@@ -59,14 +59,13 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
         }
 
         /// <summary>
-        /// The control's Enabled property is set to true in both directions; only the IsEnabled
-        /// flag follows isActive.
+        /// The control's Enabled property and the IsEnabled flag both follow isActive.
         /// </summary>
         private void Activate(bool isActive)
         {
             if (IsEnabled != isActive)
             {
-                _honeywellDecodeControl.Enabled = true;
+                _honeywellDecodeControl.Enabled = isActive;
                 IsEnabled = isActive;
             }
         }
