@@ -78,10 +78,15 @@ namespace velrara.pdc
     /// </summary>
     public class DLScannerSetup
     {
-        private static readonly Dictionary<int, int> zapisane = new Dictionary<int, int>();
-        private readonly Dictionary<int, int> ustawione = new Dictionary<int, int>();
+        private static readonly Dictionary<int, object> zapisane = new Dictionary<int, object>();
+        private readonly Dictionary<int, object> ustawione = new Dictionary<int, object>();
 
         public void setParameter(int parameter, int value)
+        {
+            ustawione[parameter] = value;
+        }
+
+        public void setParameterString(int parameter, string value)
         {
             ustawione[parameter] = value;
         }
@@ -89,8 +94,26 @@ namespace velrara.pdc
         public void save()
         {
             lock (zapisane)
-                foreach (KeyValuePair<int, int> p in ustawione)
+                foreach (KeyValuePair<int, object> p in ustawione)
                     zapisane[p.Key] = p.Value;
+        }
+    }
+
+    /// <summary>
+    /// The scanner engine switch.
+    /// </summary>
+    public class DLScanner : IDisposable
+    {
+        public bool Enabled { get; private set; }
+
+        public void scanEnable()
+        {
+            Enabled = true;
+        }
+
+        public void Dispose()
+        {
+            Enabled = false;
         }
     }
 }

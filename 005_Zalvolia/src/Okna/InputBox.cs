@@ -8,7 +8,7 @@ namespace Zalvolia.Okna
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class InputBox : Form
+    public class UstalDlugosc : Form
     {
         private IContainer components;
         private Button ANULUJ;
@@ -19,7 +19,12 @@ namespace Zalvolia.Okna
         private InputPanel inputPanel1;
         public string result;
 
-        public InputBox(string napis_info, string wartosc_domyslna)
+        public UstalDlugosc()
+            : this("Długość pola:", "")
+        {
+        }
+
+        public UstalDlugosc(string napis_info, string wartosc_domyslna)
         {
             this.result = "";
             new FormInitialization().Execute(this);

@@ -713,14 +713,14 @@ namespace Zalvolia.Okna
             PanelT.progressBar1.Value = 0;
             PanelT.Refresh();
 
-            String Host = Zalvolia.Okna.Parametry.TransmisjaDefaultHost;
+            String Host = Zalvolia.Parametry.TransmisjaDefaultHost;
             IPHostEntry ipEntry;
             try
             {
                 // On USB the configured default host name is resolved through DNS. On WiFi the
                 // address is taken as given from TransmisjaUserHost further down, so ipEntry stays
                 // null in that case.
-                if (Zalvolia.Okna.Parametry.TransmisjaUSB)
+                if (Zalvolia.Parametry.TransmisjaUSB)
                 {
                     ipEntry = System.Net.Dns.GetHostEntry(Host);
                 }
@@ -759,13 +759,13 @@ namespace Zalvolia.Okna
             String SrvAdr = "";
             try
             {
-                if (Zalvolia.Okna.Parametry.TransmisjaUSB)
+                if (Zalvolia.Parametry.TransmisjaUSB)
                 {
                     SrvAdr = ipEntry.AddressList[0].ToString();
                 }
                 else
                 {
-                    SrvAdr = Zalvolia.Okna.Parametry.TransmisjaUserHost;
+                    SrvAdr = Zalvolia.Parametry.TransmisjaUserHost;
                 }
             }
             catch { }
@@ -780,7 +780,7 @@ namespace Zalvolia.Okna
                 }
                 if (radioButton5.Checked)
                 {
-                    SrvAdr = Zalvolia.Okna.Parametry.TransmisjaUserHost;
+                    SrvAdr = Zalvolia.Parametry.TransmisjaUserHost;
                 }
             }
             catch { }
@@ -795,11 +795,11 @@ namespace Zalvolia.Okna
                 // Each pass of this outer loop opens a fresh local file (FileMode.Create truncates
                 // it) and a fresh TCP connection, so a retry after a broken transfer starts the
                 // file again from byte zero instead of appending to a partial one.
-                while (retryCount < (Zalvolia.Okna.Parametry.TransmisjaTimeout + 1))
+                while (retryCount < (Zalvolia.Parametry.TransmisjaTimeout + 1))
                 {
                     IOexception = false;
                     myFile = File.Open(NazwaPliku, FileMode.Create);
-                    myTcpCli = new TcpClient(SrvAdr, Zalvolia.Okna.Parametry.TransmisjaDefaultPort);
+                    myTcpCli = new TcpClient(SrvAdr, Zalvolia.Parametry.TransmisjaDefaultPort);
                     myStream = myTcpCli.GetStream();
                     int ret = 0;
 
@@ -836,7 +836,7 @@ namespace Zalvolia.Okna
                             myTcpCli.Close();
                             Thread.Sleep(1000);
                             myTcpCli = new TcpClient();
-                            myTcpCli.Connect(SrvAdr, Zalvolia.Okna.Parametry.TransmisjaDefaultPort);
+                            myTcpCli.Connect(SrvAdr, Zalvolia.Parametry.TransmisjaDefaultPort);
                             myStream = myTcpCli.GetStream();
                             retryCount++;
                         }
@@ -884,7 +884,7 @@ namespace Zalvolia.Okna
                             {
                                 // Setting retryCount to TransmisjaTimeout, together with the break
                                 // below, ends the outer loop after a complete transfer.
-                                retryCount = Zalvolia.Okna.Parametry.TransmisjaTimeout;
+                                retryCount = Zalvolia.Parametry.TransmisjaTimeout;
                                 break;
                             }
                         }
@@ -905,7 +905,7 @@ namespace Zalvolia.Okna
                     }
                     if (ret == 0)
                     {
-                        retryCount = Zalvolia.Okna.Parametry.TransmisjaTimeout;
+                        retryCount = Zalvolia.Parametry.TransmisjaTimeout;
                         break; //from while
                     }
                 }
@@ -1027,8 +1027,8 @@ namespace Zalvolia.Okna
                 MessageBox.Show("Błąd odczytu pliku z danymi!");
                 return -1;
             }
-            SqlCeCommand cmd=new SqlCeCommand("Delete FROM towary",Zalvolia.Okna.Program.ConnectionCE);
-            SqlCeCommand cmdSelect=Zalvolia.Okna.Program.ConnectionCE.CreateCommand();
+            SqlCeCommand cmd=new SqlCeCommand("Delete FROM towary",Zalvolia.Program.ConnectionCE);
+            SqlCeCommand cmdSelect=Zalvolia.Program.ConnectionCE.CreateCommand();
             cmdSelect.CommandText="towary";
             cmdSelect.CommandType=CommandType.TableDirect;
             SqlCeResultSet rs=cmdSelect.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable);
@@ -1310,7 +1310,7 @@ namespace Zalvolia.Okna
         /// <returns>Liczba zaimportowanych rekordów.</returns>
         private int WczytajKontrahenci(String nazwa_pliku,bool KasujBaze)
         {
-            String SeparatorKontrahentow=Zalvolia.Okna.Parametry.SeparatorKontrahenci;
+            String SeparatorKontrahentow=Zalvolia.Parametry.SeparatorKontrahenci;
             if(SeparatorKontrahentow=="[TAB]") { SeparatorKontrahentow="\t"; }
             int IleRekordowWsumie=0;
             int IleRekordowWczytane=0;
@@ -1362,8 +1362,8 @@ namespace Zalvolia.Okna
                 MessageBox.Show("Błąd odczytu pliku z danymi!");
                 return -1;
             }
-            SqlCeCommand cmd=new SqlCeCommand("Delete FROM kontrahenci",Zalvolia.Okna.Program.ConnectionCE);
-            SqlCeCommand cmdSelect=Zalvolia.Okna.Program.ConnectionCE.CreateCommand();
+            SqlCeCommand cmd=new SqlCeCommand("Delete FROM kontrahenci",Zalvolia.Program.ConnectionCE);
+            SqlCeCommand cmdSelect=Zalvolia.Program.ConnectionCE.CreateCommand();
             cmdSelect.CommandText="kontrahenci";
             cmdSelect.CommandType=CommandType.TableDirect;
             SqlCeResultSet rs=cmdSelect.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable);
@@ -1378,10 +1378,10 @@ namespace Zalvolia.Okna
                 { }
             }
             cmd.Dispose();
-            int indexid=Zalvolia.Okna.Parametry.FormatKontrahenci.IndexOf('z');
-            int indexnazwa=Zalvolia.Okna.Parametry.FormatKontrahenci.IndexOf('q');
-            int indexnip=Zalvolia.Okna.Parametry.FormatKontrahenci.IndexOf('x');
-            int indexadres=Zalvolia.Okna.Parametry.FormatKontrahenci.IndexOf('y');
+            int indexid=Zalvolia.Parametry.FormatKontrahenci.IndexOf('z');
+            int indexnazwa=Zalvolia.Parametry.FormatKontrahenci.IndexOf('q');
+            int indexnip=Zalvolia.Parametry.FormatKontrahenci.IndexOf('x');
+            int indexadres=Zalvolia.Parametry.FormatKontrahenci.IndexOf('y');
         
             while((wiersz=file1.ReadLine())!=null)
             {
@@ -1520,25 +1520,25 @@ namespace Zalvolia.Okna
             result.result=false;
             result.IleDokumentowWczytane=0;
             result.IlePozycjiWczytane=0;
-            int IndexNrDokumentu=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('d');
+            int IndexNrDokumentu=Zalvolia.Parametry.FormatKompletIn.IndexOf('d');
             if(IndexNrDokumentu==-1) { return result; }
-            int indexBarcode=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('b');
-            int indexSymbol=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('s');
-            int indexNazwa=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('n');
-            int indexCena=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('c');
-            int indexIlosc=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('I');
-            int indexP1=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('1');
-            int indexP2=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('2');
-            int indexOpis=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('o');
-            int indexLp=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('l');
-            int indexNazwaKontrahenta=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('q');
-            int indexNipKontrahenta=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('x');
-            int indexAdresKontrahenta=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('y');
-            int indexIdKontrahenta=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('z');
-            int indexCenaBrutto=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('g');
-            int indexLocation=Zalvolia.Okna.Parametry.FormatKompletIn.IndexOf('r');
+            int indexBarcode=Zalvolia.Parametry.FormatKompletIn.IndexOf('b');
+            int indexSymbol=Zalvolia.Parametry.FormatKompletIn.IndexOf('s');
+            int indexNazwa=Zalvolia.Parametry.FormatKompletIn.IndexOf('n');
+            int indexCena=Zalvolia.Parametry.FormatKompletIn.IndexOf('c');
+            int indexIlosc=Zalvolia.Parametry.FormatKompletIn.IndexOf('I');
+            int indexP1=Zalvolia.Parametry.FormatKompletIn.IndexOf('1');
+            int indexP2=Zalvolia.Parametry.FormatKompletIn.IndexOf('2');
+            int indexOpis=Zalvolia.Parametry.FormatKompletIn.IndexOf('o');
+            int indexLp=Zalvolia.Parametry.FormatKompletIn.IndexOf('l');
+            int indexNazwaKontrahenta=Zalvolia.Parametry.FormatKompletIn.IndexOf('q');
+            int indexNipKontrahenta=Zalvolia.Parametry.FormatKompletIn.IndexOf('x');
+            int indexAdresKontrahenta=Zalvolia.Parametry.FormatKompletIn.IndexOf('y');
+            int indexIdKontrahenta=Zalvolia.Parametry.FormatKompletIn.IndexOf('z');
+            int indexCenaBrutto=Zalvolia.Parametry.FormatKompletIn.IndexOf('g');
+            int indexLocation=Zalvolia.Parametry.FormatKompletIn.IndexOf('r');
             if(indexCena!=-1) { indexCenaBrutto=-1; }
-            string separator=Zalvolia.Okna.Parametry.SeparatorKompletIn;
+            string separator=Zalvolia.Parametry.SeparatorKompletIn;
             if(separator=="[TAB]") { separator="\t"; }
             PanelT.progressBar1.Visible=false;
             PanelT.label_import.Visible=false;
@@ -1599,7 +1599,7 @@ namespace Zalvolia.Okna
                     // The document's nr_auto is one more than the current maximum. On an empty
                     // table the scalar is DBNull, the parse fails, and the numbering starts from
                     // the default value plus one.
-                    SqlCeCommand sqlcommand=new SqlCeCommand("SELECT MAX(nr_auto) FROM dokumenty",Zalvolia.Okna.Program.ConnectionCE);
+                    SqlCeCommand sqlcommand=new SqlCeCommand("SELECT MAX(nr_auto) FROM dokumenty",Zalvolia.Program.ConnectionCE);
                     try
                     {
                         d.NrAuto=int.Parse(sqlcommand.ExecuteScalar().ToString());
@@ -1645,7 +1645,7 @@ namespace Zalvolia.Okna
                         { }
                     }
                     SqlCeCommand SqlComand = new SqlCeCommand("INSERT INTO dokumenty(numer,typ,data,nazwa_kontrahenta,id_kontrahenta,kompletacja,nr_auto,adres_kontrahenta,nip_kontrahenta) " +
-                                                                                    "VALUES (@numer,@typ,GETDATE(),@nazwa_kontrahenta,@id_kontrahenta,1,@nr_auto,@adres_kontrahenta,@nip_kontrahenta)", Zalvolia.Okna.Program.ConnectionCE);
+                                                                                    "VALUES (@numer,@typ,GETDATE(),@nazwa_kontrahenta,@id_kontrahenta,1,@nr_auto,@adres_kontrahenta,@nip_kontrahenta)", Zalvolia.Program.ConnectionCE);
                     SqlComand.Parameters.AddWithValue("@numer", d.NrDokumentu);
                     SqlComand.Parameters.AddWithValue("@typ", d.TypDokumentu);
                     SqlComand.Parameters.AddWithValue("@nazwa_kontrahenta", d.NazwaKontrahenta);
@@ -2263,7 +2263,7 @@ namespace Zalvolia.Okna
                         }
                     }
                     //Kasujemy dokumenty...
-                    SqlCeCommand sqlcom=new SqlCeCommand("SELECT id_dokumentu FROM dokumenty WHERE kompletacja=0",Zalvolia.Okna.Program.ConnectionCE);
+                    SqlCeCommand sqlcom=new SqlCeCommand("SELECT id_dokumentu FROM dokumenty WHERE kompletacja=0",Zalvolia.Program.ConnectionCE);
                     SqlCeDataReader reader=sqlcom.ExecuteReader();
                     while(reader.Read())
                     {
@@ -2472,7 +2472,7 @@ namespace Zalvolia.Okna
                 default:
                 {
                     String komunikat_bledu="";
-                    komunikat_bledu=new Zalvolia.Okna.Common().KomunikatBleduTransmisji(res);
+                    komunikat_bledu=new Zalvolia.Common().KomunikatBleduTransmisji(res);
                     if(komunikat_bledu!="")
                     {
                         MessageBox.Show(komunikat_bledu,"Błąd",
@@ -2570,7 +2570,7 @@ namespace Zalvolia.Okna
                         }
                     }
                     //Kasujemy dokumenty...
-                    SqlCeCommand sqlcom=new SqlCeCommand("SELECT id_dokumentu FROM dokumenty WHERE kompletacja=1",Zalvolia.Okna.Program.ConnectionCE);
+                    SqlCeCommand sqlcom=new SqlCeCommand("SELECT id_dokumentu FROM dokumenty WHERE kompletacja=1",Zalvolia.Program.ConnectionCE);
                     SqlCeDataReader reader=sqlcom.ExecuteReader();
                     while(reader.Read())
                     {
