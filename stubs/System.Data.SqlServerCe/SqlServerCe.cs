@@ -1,8 +1,8 @@
 // Stand-in for SQL Server Compact (System.Data.SqlServerCe), which does not exist outside Windows:
 // the members 005 and 002 call, handing on to SQLite (Mono.Data.Sqlite). A database is one SQLite
-// file. It keeps the SQL CE behaviour the callers rely on: IDENTITY(1,1) columns, money as
-// decimal, GETDATE(), SELECT @@IDENTITY (decimal), CONVERT(type, x), INSERT without INTO,
-// COUNT as int, SUM as decimal, a unique violation as SqlCeException 25016, and TableDirect
+// file. It keeps the SQL CE behaviour the callers rely on: IDENTITY(1,1) columns (numbers never
+// reused), money as decimal, GETDATE(), SELECT @@IDENTITY (decimal), CONVERT(type, x), INSERT
+// without INTO, COUNT as int, SUM as decimal, a unique violation as SqlCeException 25016, and TableDirect
 // result sets that insert records by column ordinal.
 using System;
 using System.Collections.Generic;
@@ -395,6 +395,9 @@ namespace System.Data.SqlServerCe
         private Type Typ(int i, object surowa)
         {
             string deklarowany = (czytnik.GetDataTypeName(i) ?? "").ToUpperInvariant();
+            string nazwa = czytnik.GetName(i).TrimStart().ToUpperInvariant();
+            if (nazwa == "@@IDENTITY")
+                return typeof(decimal);
             if (deklarowany.Contains("MONEY") || deklarowany.Contains("DECIMAL") || deklarowany.Contains("NUMERIC"))
                 return typeof(decimal);
             if (deklarowany.StartsWith("BIT"))
@@ -407,8 +410,7 @@ namespace System.Data.SqlServerCe
                 return typeof(DateTime);
             if (deklarowany.Contains("CHAR") || deklarowany.Contains("TEXT"))
                 return typeof(string);
-            string nazwa = czytnik.GetName(i).TrimStart().ToUpperInvariant();
-            if (nazwa.StartsWith("SUM") || nazwa == "@@IDENTITY")
+            if (nazwa.StartsWith("SUM"))
                 return typeof(decimal);
             if (surowa is long)
                 return typeof(int);
@@ -527,7 +529,7 @@ namespace System.Data.SqlServerCe
         public static string Tlumacz(string sql)
         {
             if (Regex.IsMatch(sql, @"^\s*SELECT\s+@@IDENTITY\s*$", RegexOptions.IgnoreCase))
-                return "SELECT last_insert_rowid() AS [@@IDENTITY]";
+                return "SELECT wartosc AS [@@IDENTITY] FROM __identity WHERE tabela = '@@IDENTITY'";
             if (tworzTabele.IsMatch(sql))
                 sql = Regex.Replace(identity.Replace(sql, "$1 $2"), @"\bmoney\b", "money real", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
@@ -553,7 +555,9 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// For CREATE TABLE with an IDENTITY(1,1) column: the trigger that numbers new rows.
+        /// For CREATE TABLE with an IDENTITY(1,1) column: its counter in __identity and the trigger
+        /// that numbers new rows from it, never reusing a number. The row '@@IDENTITY' holds the
+        /// last number given.
         /// </summary>
         public static string Identity(string sql)
         {
@@ -562,8 +566,13 @@ namespace System.Data.SqlServerCe
             if (!tabela.Success || !kolumna.Success)
                 return null;
             string t = tabela.Groups[1].Value, k = kolumna.Groups[1].Value;
-            return "CREATE TRIGGER [" + t + "_" + k + "_identity] AFTER INSERT ON [" + t + "] WHEN NEW.[" + k + "] IS NULL " +
-                "BEGIN UPDATE [" + t + "] SET [" + k + "] = NEW.rowid WHERE rowid = NEW.rowid; END";
+            return "CREATE TABLE IF NOT EXISTS __identity (tabela nvarchar PRIMARY KEY, wartosc bigint NOT NULL); " +
+                "INSERT OR IGNORE INTO __identity VALUES ('@@IDENTITY', 0); " +
+                "INSERT OR REPLACE INTO __identity VALUES ('" + t + "', 0); " +
+                "CREATE TRIGGER [" + t + "_" + k + "_identity] AFTER INSERT ON [" + t + "] WHEN NEW.[" + k + "] IS NULL BEGIN " +
+                "UPDATE __identity SET wartosc = wartosc + 1 WHERE tabela = '" + t + "'; " +
+                "UPDATE __identity SET wartosc = (SELECT wartosc FROM __identity WHERE tabela = '" + t + "') WHERE tabela = '@@IDENTITY'; " +
+                "UPDATE [" + t + "] SET [" + k + "] = (SELECT wartosc FROM __identity WHERE tabela = '@@IDENTITY') WHERE rowid = NEW.rowid; END";
         }
     }
 }
