@@ -23,7 +23,9 @@ namespace Zalvolia
         static void Main()
         {
             ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            Parametry.LoadParameters();
+            // Pierwsze uruchomienie: zapis ustawień domyślnych.
+            if (!Parametry.LoadParameters())
+                Parametry.SaveParameters();
             OtworzBaze();
 
             // Wersja demonstracyjna, dopóki kod odblokowania nie pasuje do numeru seryjnego terminala.
