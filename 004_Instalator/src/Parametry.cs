@@ -19,7 +19,7 @@ namespace Instalator
             if (IsOSx64() == true)
                 appPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Assembly.GetExecutingAssembly().GetName().Name + ".cfg";
             
-            bool isSuccess = false;
+            bool isSuccess = true;
 
             if (!File.Exists(appPath))
                 return false;
@@ -222,9 +222,9 @@ namespace Instalator
             bool retVal = false;
             SYSTEM_INFO si = new SYSTEM_INFO();
 
-            GetNativeSystemInfo(ref si);
             try
             {
+                GetNativeSystemInfo(ref si);
                 // i386
 
                 if (si.wProcessorArchitecture == Parametry.PROCESSOR_ARCHITECTURE_INTEL || si.wProcessorArchitecture == Parametry.PROCESSOR_ARCHITECTURE_UNKNOWN)
