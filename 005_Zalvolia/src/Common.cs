@@ -1068,7 +1068,7 @@ namespace Zalvolia
             try
             {
                 // With USB transmission the host name is resolved first, but the address found is
-                // then replaced by a fixed address. The lookup result only decides whether
+                // then replaced by the USB address setting. The lookup result only decides whether
                 // NoSuchHostKnown is returned.
                 if (Parametry.TransmisjaUSB)
                 {
@@ -1079,7 +1079,7 @@ namespace Zalvolia
                     try
                     {
                         serw_addr = serverIP.AddressList[0].ToString();
-                        serw_addr = "192.168.55.100";
+                        serw_addr = Parametry.TransmisjaUSBAdres;
                     }
                     catch
                     {
@@ -1331,7 +1331,7 @@ namespace Zalvolia
             string serw_addr = "";
             try
             {
-                // The USB branch resolves the default host and then uses the same fixed address as
+                // The USB branch resolves the default host and then uses the same USB address setting as
                 // the overload above.
                 if (USB)
                 {
@@ -1339,7 +1339,7 @@ namespace Zalvolia
                     try
                     {
                         serw_addr = serverIP.AddressList[0].ToString();
-                        serw_addr = "192.168.55.100";
+                        serw_addr = Parametry.TransmisjaUSBAdres;
                     }
                     catch
                     {

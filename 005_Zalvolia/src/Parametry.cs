@@ -141,6 +141,8 @@ namespace Zalvolia
         public static bool TransmisjaUSB = false;
         public static string TransmisjaDefaultHost = "127.0.0.1";
         public static string TransmisjaUserHost = "127.0.0.1";
+        // adres PC przy połączeniu przez USB (ActiveSync)
+        public static string TransmisjaUSBAdres = "192.168.55.100";
         public static int TransmisjaDefaultPort = 8080;
         public static int TransmisjaTimeout = 3;
         public static bool DeleteAfterTransmission = false;

@@ -563,6 +563,10 @@ namespace Zalvolia.Okna
             Cursor.Hide();
 
             this.panel1.Visible = false;
+            this.Controls.Add(PanelT);
+            PanelT.Location = new Point(0, 234);
+            PanelT.BringToFront();
+            PanelT.Hide();
             // FTP import is offered only in the INTEGRA sub-version.
             if (Program.SubWersja!="INTEGRA") this.buttonGetFromFTP.Visible = false;
         }

@@ -842,8 +842,8 @@ namespace Zalvolia.Okna
                         }
                     }
                     // Reaching 10 here means the handshake failed on every reconnect. The throw
-                    // goes to the outer catch, which closes the socket and file. IOexception stays
-                    // false, so the result then depends only on whether the local file exists.
+                    // goes to the outer catch, which closes the socket and file and marks the
+                    // download failed.
                     if (retryCount == 10)
                     {
                         throw new Exception();
@@ -918,6 +918,7 @@ namespace Zalvolia.Okna
             }
             catch
             {
+                IOexception = true;
                 try { myStream.Close(); }
                 catch { }
                 if (myTcpCli != null) { myTcpCli.Close(); }
@@ -925,8 +926,8 @@ namespace Zalvolia.Okna
                 catch { }
             }
 			
-            // If the last attempt ended in an I/O error, the partial file is deleted so that it
-            // can never be imported as if it were complete.
+            // If the last attempt ended in an I/O error, or no connection or handshake succeeded,
+            // the file is deleted so that it can never be imported as if it were complete.
             if (IOexception)
             {
                 try
