@@ -742,7 +742,7 @@ namespace Zalvolia.Okna
                 plikSzablonu = "cpcl100"; //plik drukitketa100 
            
             // Odczyt z aktywnego folderu
-            string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             appFolder = System.IO.Path.Combine(appFolder, Parametry.LabelsTemplatesCatalogName);
             string tresc = string.Empty;
             System.IO.StreamReader file = null;
@@ -904,13 +904,25 @@ namespace Zalvolia.Okna
                 plikSzablonu = "pplz100"; //plik drukitketa100 
            
             // Odczyt z aktywnego folderu
-            string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             appFolder = System.IO.Path.Combine(appFolder, Parametry.LabelsTemplatesCatalogName);
-            // This template read has no try block. A missing file or an unsupported width throws
-            // out of this method.
-            System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
-            string tresc = file.ReadToEnd();
-            file.Close(); file.Dispose();
+            // As for CPCL, a read error leaves tresc empty, which stands for a missing template.
+            string tresc = string.Empty;
+            try
+            {
+                System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
+                tresc = file.ReadToEnd();
+                file.Close(); file.Dispose();
+            }
+            catch
+            {
+            }
+
+            if (tresc.Equals(string.Empty))
+            {
+                MessageBox.Show("Nie odnaleziono szablonu wydruku dokumentu.");
+                return string.Empty;
+            }
 
             // Pobieranie danych do wydruku
             this.Dokument.WczytajZBazy(dokumentId);
