@@ -11,6 +11,7 @@ using System.Net.Sockets;
 using System.Data.SqlServerCe;
 using System.Text;
 using Dlookup.Model;
+using Zalvolia.Model;
 using System.Globalization;
 
 namespace Dlookup
@@ -390,7 +391,6 @@ namespace Dlookup
 			}
 			
 			Thread thlistener = new Thread(new ThreadStart(listenerThread));
-			thlistener.Start();
 			Application.DoEvents();
 			try
 			{
@@ -403,6 +403,7 @@ namespace Dlookup
 				return;
 			}
 
+			thlistener.Start();
 			lbConnectionst1.Items.Add ("Rozpoczęty nasłuch na porcie "+8080);
 			lbConnectionst1.Refresh();
 
@@ -529,7 +530,6 @@ namespace Dlookup
 
 
 			Thread thlistener = new Thread(new ThreadStart(listenerThread));
-			thlistener.Start();
 			Application.DoEvents();
 			try
 			{
@@ -541,6 +541,7 @@ namespace Dlookup
 				return;
 			}
 			
+			thlistener.Start();
 			lbConnectionst1.Items.Add ("Rozpoczęty nasłuch na porcie "+8080);
 			lbConnectionst1.Refresh();
 

@@ -864,8 +864,6 @@ namespace Dlookup
             }
             Thread threadNasluchu = new Thread(new ThreadStart(this.listenerThread));
 
-            threadNasluchu.Start();
-
             Application.DoEvents();
 
             try
@@ -878,6 +876,7 @@ namespace Dlookup
                 return false;
             }
 
+            threadNasluchu.Start();
             lbConnectionst1.Items.Add("Rozpoczęty nasłuch na porcie " + 8080);
             lbConnectionst1.Refresh();
 
@@ -978,8 +977,6 @@ namespace Dlookup
             }
             Thread ThreadNasluchu = new Thread(new ThreadStart(this.listenerThread));
 
-            ThreadNasluchu.Start();
-
             Application.DoEvents();
 
             
@@ -995,6 +992,7 @@ namespace Dlookup
                 }
 
 
+                ThreadNasluchu.Start();
                 lbConnectionst1.Items.Add("Rozpoczęty nasłuch na porcie " + 8080);
                 lbConnectionst1.Refresh();
 

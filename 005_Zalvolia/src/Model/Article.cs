@@ -9,6 +9,7 @@ namespace Zalvolia.Model
         public decimal Quantity;
         public decimal QuantityOnDocument;
         public bool IsInDatabase;
+        public string ToWhenPromotion;
 
         public Article()
         {
@@ -17,6 +18,7 @@ namespace Zalvolia.Model
             Barcode = string.Empty;
             Name = string.Empty;
             Symbol = string.Empty;
+            ToWhenPromotion = string.Empty;
             Price = 0;
             Quantity = 0;
             QuantityOnDocument = 0;

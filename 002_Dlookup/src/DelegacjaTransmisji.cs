@@ -1,0 +1,7 @@
+namespace Dlookup
+{
+    /// <summary>
+    /// Rozpoczęcie transmisji okna, wywoływane po jego pokazaniu.
+    /// </summary>
+    public delegate void DelegacjaTransmisji();
+}
