@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,8 +11,21 @@ namespace Tests
     /// </summary>
     static class Terminal
     {
+        /// <summary>
+        /// The native device stand-in's serial number ("": no Velrara terminal).
+        /// </summary>
+        [DllImport("deviceapi.dll")]
+        public static extern void DeviceStandInSetSerialNumber(string serialNumber);
+
+        /// <summary>
+        /// The native decoder stand-in's scan of one label on DCDn:.
+        /// </summary>
+        [DllImport("decodeApi.dll")]
+        public static extern int DecodeStandInDeliver(int device, string text, int codeId);
+
         public static void Brak()
         {
+            DeviceStandInSetSerialNumber("");
             velrara.device.Device.SerialNumber = null;
             Honeywell.PDTDevice.UtilMethods.SerialNumber = null;
             HSM.Embedded.Utility.UtilMethods.ModelNumber = null;

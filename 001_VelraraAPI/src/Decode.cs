@@ -270,6 +270,14 @@ namespace Velrara.API
             // In case you hit the Stop button before the listening thrad has started
             if (!this.bWait)
             {
+                // A thread runs once, so each start after a stop gets a new one, after the previous
+                // listener has finished its clean-up of the shared event and request fields.
+                if (this.dcdThread.ThreadState != ThreadState.Unstarted)
+                {
+                    if (this.dcdThread != Thread.CurrentThread)
+                        this.dcdThread.Join();
+                    this.dcdThread = new Thread(this.dcdThreadStart);
+                }
                 // Set before Start so the listener loop sees true on its first check.
                 this.bWait = true;
                 this.dcdThread.Start();

@@ -324,7 +324,6 @@ namespace Velrara.API
                 if (this.hFile != IntPtr.Zero)
                 {
                     WinCEApi.Win32_CloseHandle(this.hFile);
-                    WinCEApi.FreeHLocal(this.hFile);
                 }
                 // Set even when no handle was opened, so repeated Dispose calls do nothing.
                 this.disposed = true;

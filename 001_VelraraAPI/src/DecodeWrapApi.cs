@@ -170,7 +170,7 @@ namespace Velrara.API
         /// strLen points to an int that receives the label length, and nMaxLen 0 only asks for that
         /// length. lpString is passed as the output buffer, and codeID receives the symbology.
         /// </summary>
-        [DllImport("decodeApi.dll", EntryPoint = "DecodeReadString")]
+        [DllImport("decodeApi.dll", EntryPoint = "DecodeReadString", CharSet = CharSet.Unicode)]
         public static extern int Unmanaged_DecodeReadString(
             IntPtr hFile,
             int reqID,
