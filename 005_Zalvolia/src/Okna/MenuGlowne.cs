@@ -104,6 +104,8 @@ namespace Zalvolia.Okna
             if (wybor.ShowDialog() == DialogResult.OK)
             {
                 DataStructure ds = new DataStructure();
+                if (Parametry.SQL_Server != "")
+                    ds.connection_string = Transmisja.GetConnectionStringFromParams();
                 ds.UstawPoczatkowe(wybor.listBox1.Text);
                 if (ds.ShowDialog() == DialogResult.OK)
                     Parametry.SaveParameters();

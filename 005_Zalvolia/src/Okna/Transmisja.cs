@@ -661,7 +661,7 @@ namespace Zalvolia.Okna
         /// "Data Source=srv,1433". With SQL_NTAuthority, Integrated Security=SSPI is added while
         /// the user and password are still included.
         /// </summary>
-        private String GetConnectionStringFromParams()
+        internal static String GetConnectionStringFromParams()
         {
 	
             if (Parametry.SQL_NTAuthority)
@@ -2655,6 +2655,7 @@ namespace Zalvolia.Okna
             // into the catch below.
             if(file=="towary.txt") { Cmd.CommandText=Parametry.SQLQUERY_Towary; separator=Parametry.SeparatorTowary; }
             if(file=="kontrahenci.txt") { Cmd.CommandText=Parametry.SQLQUERY_Kontrahenci; separator=Parametry.SeparatorKontrahenci; }
+            if(separator=="[TAB]") { separator="\t"; }
             StreamWriter sw=null;
             try
             {
