@@ -85,7 +85,8 @@ namespace Device.Scanner
                 _hsmDecodeAssembly.Dispose();
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            if (GoodReadEvent != null)
+                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

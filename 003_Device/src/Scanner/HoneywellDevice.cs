@@ -66,7 +66,8 @@ namespace Device.Scanner
         {
             // Teardown order is AutoScan off, detach handler, Disconnect, then Dispose, the
             // reverse of construction.
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            if (GoodReadEvent != null)
+                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
             _honeywellDecodeControl.AutoScan = false;
             _honeywellDecodeControl.DecodeEvent -= HoneywellDecodeControl_DecodeEvent;
             _honeywellDecodeControl.Disconnect();

@@ -71,7 +71,8 @@ namespace Device.Scanner
                 _honeywellDecodeAssembly.Dispose();
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            if (GoodReadEvent != null)
+                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

@@ -188,7 +188,8 @@ namespace Device.Scanner
                 _symbolBarcodeReader = null;
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            if (GoodReadEvent != null)
+                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

@@ -77,7 +77,8 @@ namespace Device.Scanner
             _velraraDataCapture.DLScanner.Dispose();
             _velraraDataCapture.Dispose();
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            if (GoodReadEvent != null)
+                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
             GC.SuppressFinalize(this);
         }
     }
