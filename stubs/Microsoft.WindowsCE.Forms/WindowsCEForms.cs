@@ -16,7 +16,7 @@ namespace Microsoft.WindowsCE.Forms
     /// <summary>
     /// A window that only receives messages. Hwnd is a handle of its own, unique per window.
     /// </summary>
-    public class MessageWindow : IDisposable
+    public class MessageWindow
     {
         private static int ostatni;
 
@@ -26,10 +26,5 @@ namespace Microsoft.WindowsCE.Forms
         }
 
         public IntPtr Hwnd { get; private set; }
-
-        public void Dispose()
-        {
-            Hwnd = IntPtr.Zero;
-        }
     }
 }

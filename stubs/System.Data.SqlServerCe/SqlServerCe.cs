@@ -188,7 +188,6 @@ namespace System.Data.SqlServerCe
         public string CommandText { get; set; }
         public CommandType CommandType { get; set; }
         public SqlCeConnection Connection { get; set; }
-        public SqlCeTransaction Transaction { get; set; }
 
         private readonly SqlCeParameterCollection parametry = new SqlCeParameterCollection();
 
@@ -385,11 +384,6 @@ namespace System.Data.SqlServerCe
         public string GetName(int i)
         {
             return czytnik.GetName(i);
-        }
-
-        public int GetOrdinal(string name)
-        {
-            return czytnik.GetOrdinal(name);
         }
 
         private Type Typ(int i, object surowa)
