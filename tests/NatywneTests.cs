@@ -77,11 +77,15 @@ namespace Tests
             Assert.Throws<DecodeException>(() => new DecodeHandle(DecodeDeviceCap.Rfid));
         }
 
+        /// <summary>
+        /// Waits up to 5 s for warunek, evaluated once a try (it may deliver a label).
+        /// </summary>
         private static void Czekaj(Func<bool> warunek, string co)
         {
-            for (int i = 0; i < 100 && !warunek(); i++)
+            bool spelniony = false;
+            for (int i = 0; i < 100 && !(spelniony = warunek()); i++)
                 Thread.Sleep(50);
-            Assert.True(warunek(), co);
+            Assert.True(spelniony, co);
         }
 
         [Fact]
