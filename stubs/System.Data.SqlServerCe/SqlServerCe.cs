@@ -278,7 +278,7 @@ namespace System.Data.SqlServerCe
     /// <summary>
     /// A table opened directly: records are inserted by column ordinal in the table's order.
     /// </summary>
-    public sealed class SqlCeResultSet : IDisposable
+    public sealed class SqlCeResultSet
     {
         private readonly SqlCeConnection polaczenie;
         private readonly string tabela;
@@ -311,10 +311,6 @@ namespace System.Data.SqlServerCe
                 string.Join(",", nazwy.ConvertAll(n => "@p" + Array.IndexOf(kolumny, n)).ToArray()) + ")";
             using (cmd)
                 cmd.ExecuteNonQuery();
-        }
-
-        public void Dispose()
-        {
         }
     }
 
