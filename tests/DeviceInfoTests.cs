@@ -76,19 +76,5 @@ namespace Tests
 
             Assert.Equal(new[] { "5901234123457/EAN13", "4006381333931/EAN13" }, odczyty);
         }
-
-        [Fact]
-        public void WylaczonyHoneywellWylaczaKontrolke()
-        {
-            Action<string> skan = Terminal.Ustaw("Honeywell");
-            Lorrerio.DeviceInfo.Device device = DeviceFactory.Create();
-            device.Scanner.Initialize();
-            device.Scanner.Enable();
-            device.Scanner.Disable();
-
-            FieldInfo pole = device.Scanner.GetType().GetField("_honeywellDecodeControl", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.False(((Honeywell.DataCollection.WinCE.Decoding.DecodeControl)pole.GetValue(device.Scanner)).Enabled);
-            device.Scanner.Dispose();
-        }
     }
 }

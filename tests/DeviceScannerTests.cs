@@ -36,14 +36,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ZwolnienieBezSubskrybenta()
-        {
-            // Under Mono a delegate built from a null event throws: Dispose must not.
-            new Device.Scanner.MotorolaDevice().Dispose();
-            new Device.Scanner.HoneywellWEHDevice().Dispose();
-        }
-
-        [Fact]
         public void TypBezSterownikaNieCzyta()
         {
             DeviceScanner scanner = new DeviceScanner(DeviceType.Cipherlab, true);

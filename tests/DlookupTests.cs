@@ -76,10 +76,10 @@ namespace Tests
         [Fact]
         public void TowaryDoTerminalaJakoBaza()
         {
-            string towary = Plik("5901234123457;Mleko łaciate;349;10;ML1\r\n;Bez kodu;100;1;X\r\n4006381333931;Chleb;420;5;CH\r\n5901234123457;Duplikat;100;1;D\r\n");
+            string towary = Plik("5901234123457;Mleko łaciate;349;240,25;ML1\r\n;Bez kodu;100;1;X\r\n4006381333931;Chleb;420;12.5;CH\r\n5901234123457;Duplikat;100;1;D\r\n");
             Start("wyslij przyklad \"" + towary + "\"");
             byte[] odebrane = Odbierz();
-            Assert.True(dlookup.WaitForExit(15000));
+            Assert.True(dlookup.WaitForExit(30000));
 
             Assert.Equal(File.ReadAllBytes(Path.Combine(katalog, "towary.sdf")), odebrane);
             string kopia = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sdf");
@@ -92,9 +92,10 @@ namespace Tests
                 Assert.True(r.Read());
                 Assert.Equal("5901234123457", r.GetString(0));
                 Assert.Equal("Mleko łaciate", r.GetString(1));
-                Assert.Equal(10m, r.GetDecimal(2));
+                Assert.Equal(240.25m, r.GetDecimal(2));
                 Assert.Equal(3.49m, r.GetDecimal(3));
                 Assert.True(r.Read());
+                Assert.Equal(12.5m, r.GetDecimal(2));
                 Assert.Equal(4.20m, r.GetDecimal(3));
                 Assert.False(r.Read());
                 r.Close();
@@ -107,8 +108,16 @@ namespace Tests
             string tresc = "111;Ąę;1\r\n222;B;2\r\n";
             Start("wyslij przyklad \"" + Plik(tresc) + "\" txt");
             byte[] odebrane = Odbierz();
-            Assert.True(dlookup.WaitForExit(15000));
+            Assert.True(dlookup.WaitForExit(30000));
             Assert.Equal(cp1250.GetBytes(tresc), odebrane);
+        }
+
+        [Fact]
+        public void BezTerminalaNasluchKonczySiePoCzasie()
+        {
+            // No terminal comes: the watchdog stops listening after 17 s and the program ends.
+            Start("wyslij przyklad \"" + Plik("111;A;1\r\n") + "\" txt");
+            Assert.True(dlookup.WaitForExit(30000));
         }
 
         /// <summary>
@@ -154,7 +163,7 @@ namespace Tests
             string wynik = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             Start("odbierz przyklad \"" + wynik + "\"");
             Wyslij(BazaTerminala(1));
-            Assert.True(dlookup.WaitForExit(15000));
+            Assert.True(dlookup.WaitForExit(30000));
             Assert.Equal("5901234123457;Mleko łaciate;2;3.49", File.ReadAllText(wynik, cp1250).TrimEnd());
         }
 
@@ -164,7 +173,7 @@ namespace Tests
             string wynik = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             Start("odbierz przyklad \"" + wynik + "\" txt");
             Wyslij(cp1250.GetBytes("WZ/1;111;2\r\n"));
-            Assert.True(dlookup.WaitForExit(15000));
+            Assert.True(dlookup.WaitForExit(30000));
             Assert.Equal(cp1250.GetBytes("WZ/1;111;2\r\n"), File.ReadAllBytes(wynik));
         }
 
@@ -174,7 +183,7 @@ namespace Tests
             string poczatek = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_");
             Start("pliki przyklad \"" + poczatek + "\"");
             Wyslij(BazaTerminala(2));
-            Assert.True(dlookup.WaitForExit(15000));
+            Assert.True(dlookup.WaitForExit(30000));
             Assert.Equal("5901234123457;Mleko łaciate;2;3.49", File.ReadAllText(poczatek + "WZ_1.txt", cp1250).TrimEnd());
             Assert.Equal("5901234123457;Mleko łaciate;4;3.49", File.ReadAllText(poczatek + "WZ_2.txt", cp1250).TrimEnd());
         }

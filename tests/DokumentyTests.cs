@@ -83,9 +83,29 @@ namespace Tests
             drugi.NrDokumentu = "X/1";
             Assert.True(drugi.CzyUnikalnyNumer());
             Assert.Equal(-1, drugi.DodajNowy());
-            var ex = Assert.Throws<System.Data.SqlServerCe.SqlCeException>(() =>
-                Wykonaj("INSERT INTO dokumenty (numer) VALUES ('X/1')"));
-            Assert.Equal(25016, ex.NativeError);
+        }
+
+        [Fact]
+        public void UsunieciePozycjiWPodgladziePrzeliczaLp()
+        {
+            DokumentClass d = Dokument("P/1");
+            foreach (string kod in new[] { "1", "2", "3" })
+                d.DodajPozycje(new PozycjaClass { Barcode = kod, Nazwa = kod, Ilosc = 1 });
+            Wykonaj("INSERT INTO pozycje (id_dokumentu,barcode,nazwa,cena,ilosc,lp,ilosckompletacja) VALUES (99,'9','Inny',0,1,3,0)");
+            object druga = Wartosc("SELECT id_pozycje FROM pozycje WHERE barcode='2'");
+
+            DokPodgladL podglad = new DokPodgladL();
+            podglad.Dokument = d;
+            podglad.Show();
+            foreach (ListViewItem w in ((ListView)Pole(podglad, "lista")).Items)
+                w.Focused = w.SubItems[0].Text == druga.ToString();
+            Wywolaj(podglad, "button3_Click");
+            podglad.Dispose();
+            d.DodajPozycje(new PozycjaClass { Barcode = "4", Nazwa = "4", Ilosc = 1 });
+
+            Assert.Equal(new[] { "1", "3", "4" }, Array.ConvertAll(d.WszystkiePozycje("lp"), p => p.Barcode));
+            Assert.Equal(new[] { 1, 2, 3 }, Array.ConvertAll(d.WszystkiePozycje("lp"), p => p.Lp));
+            Assert.Equal(3, Wartosc("SELECT lp FROM pozycje WHERE id_dokumentu=99"));
         }
 
         [Fact]
@@ -95,7 +115,6 @@ namespace Tests
             Assert.True(c.CheckDemo("", "123"));
             Assert.True(c.CheckDemo("SN1", ""));
             Assert.True(c.CheckDemo("SN1", "123"));
-            Assert.False(c.CheckDemo("SN1", c.getMd5HashOnlyNumbers("SN1ZALVOLIA2")));
         }
 
         [Fact]

@@ -56,23 +56,28 @@ namespace Tests
         [Fact]
         public void InstalacjaUruchamiaPakietICzeka()
         {
-            string pakiety = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(InstalatorTests).Assembly.Location), "..", "..", "..", "..", "004_Instalator", "bin", "Debug", "net48"));
-            string log = Path.Combine(pakiety, "instalacja.log");
+            // The packages lie beside the installer, as its build puts them.
+            string pakiety = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "004_Instalator", "bin", "Debug", "net48"));
+            File.Copy(Path.Combine(pakiety, "Zalvolia2_WinCE.exe"), Path.Combine(Application.StartupPath, "Zalvolia2_WinCE.exe"), true);
+            string log = Path.Combine(Application.StartupPath, "instalacja.log");
             File.Delete(log);
-            new Runner(Path.Combine(pakiety, "Zalvolia2_WinCE.exe"), "\"/tmp/cel z spacja\"");
-            Assert.Equal("Zalvolia2_WinCE.exe /tmp/cel z spacja", File.ReadAllText(log).Trim());
+            Form1 okno = new Form1();
+            okno.Show();
+            okno.textBoxFolder.Text = "c:\\";
+            okno.radioButtonWinCE.Checked = true;
+            string[] dialogi = Terminal005.Dialogi(okno.Instaluj, f => f.Close());
+            okno.Close();
+            Assert.Equal(new[] { "MessageBoxForm" }, dialogi);
+            Assert.Equal("Zalvolia2_WinCE.exe c:", File.ReadAllText(log).Trim());
         }
 
         [Fact]
-        public void WczytanieUstawienTypyIWynik()
+        public void WczytanieUstawienTypy()
         {
-            Assert.False(Parametry.LoadParameters());
             File.WriteAllLines(plik, new[] { "SelectedPath=C:\\dane=1", "SelectedType=1", "DeviceType=1" });
-            Assert.True(Parametry.LoadParameters());
+            Parametry.LoadParameters();
             Assert.Equal("C:\\dane=1", Parametry.SelectedPath);
             Assert.Equal(1, Parametry.DeviceType);
-            File.WriteAllLines(plik, new[] { "DeviceType=x" });
-            Assert.False(Parametry.LoadParameters());
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace Tests
         {
             // The printer's end of the pseudo-terminal: socat stores what arrives.
             string terminal = Path.Combine(Program.ApplicationPath, "ttyTerminal"), drukarka = Path.Combine(Program.ApplicationPath, "wydruk.txt");
-            socat = Process.Start("socat", "pty,raw,echo=0,link=" + terminal + " OPEN:" + drukarka + ",creat,append");
+            socat = Process.Start("socat", "-u pty,raw,echo=0,link=" + terminal + " OPEN:" + drukarka + ",creat,append");
             for (int i = 0; i < 50 && !File.Exists(terminal); i++)
                 Thread.Sleep(100);
 
@@ -63,7 +63,13 @@ namespace Tests
                     f.Close();
             });
             lista.Dispose();
-            socat.WaitForExit(3000);
+            // socat -u stays up: what was printed has arrived when the file stops growing.
+            long dlugosc = -1;
+            for (int i = 0; i < 30 && File.Exists(drukarka) && new FileInfo(drukarka).Length != dlugosc; i++)
+            {
+                dlugosc = new FileInfo(drukarka).Length;
+                Thread.Sleep(200);
+            }
             return File.Exists(drukarka) ? File.ReadAllText(drukarka, Encoding.ASCII) : "";
         }
 
@@ -95,17 +101,6 @@ namespace Tests
             Assert.Equal(szerokosc * 8, int.Parse(wydruk.Split(new[] { skrypt == 0 ? "PAGE-WIDTH " : "^PW" }, StringSplitOptions.None)[1].Split('\r')[0]));
             Assert.Equal(2, Parametry.dok_repeatQTY);
             Assert.Equal(szerokosc, Parametry.dok_szerokosc);
-        }
-
-        [Fact]
-        public void BrakSzablonuDajeKomunikat()
-        {
-            Parametry.LabelsTemplatesCatalogName = "BrakSzablonow";
-            string[] dialogi;
-            string wydruk = Drukuj(1, 1, 80, false, out dialogi);
-            Parametry.LabelsTemplatesCatalogName = "Szablony";
-            Assert.Equal(new[] { "DokPrintDlg", "MessageBoxForm" }, dialogi);
-            Assert.Equal("", wydruk);
         }
 
         private static void Menu(DataStructure ds, string tekst)

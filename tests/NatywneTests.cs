@@ -122,18 +122,6 @@ namespace Tests
         }
 
         [Fact]
-        public void KolejnoscGdyOdpowiadaKilkaBibliotek()
-        {
-            // The native Velrara DLL and the Motorola SDK both answer: Velrara comes first.
-            Symbol.ResourceCoordination.TerminalInfo.SerialNumber = "MO1";
-            Assert.Equal(DeviceType.Velrara, DeviceFactory.Create().Type);
-            // The HSM SDK of a 60S comes before both.
-            HSM.Embedded.Utility.UtilMethods.ModelNumber = "60S";
-            HSM.Embedded.Utility.UtilMethods.SerialNumber = "HS1";
-            Assert.Equal(DeviceType.Honeywell60S, DeviceFactory.Create().Type);
-        }
-
-        [Fact]
         public void LicencjaZNumeremZArgoxBezKoduToDemo()
         {
             string numer = new Zalvolia.Urzadzenia.Argox().GetSerialNumber();

@@ -391,6 +391,7 @@ namespace Dlookup
 			}
 			
 			Thread thlistener = new Thread(new ThreadStart(listenerThread));
+			thlistener.Start();
 			Application.DoEvents();
 			try
 			{
@@ -403,7 +404,6 @@ namespace Dlookup
 				return;
 			}
 
-			thlistener.Start();
 			lbConnectionst1.Items.Add ("Rozpoczęty nasłuch na porcie "+8080);
 			lbConnectionst1.Refresh();
 
@@ -530,6 +530,7 @@ namespace Dlookup
 
 
 			Thread thlistener = new Thread(new ThreadStart(listenerThread));
+			thlistener.Start();
 			Application.DoEvents();
 			try
 			{
@@ -541,7 +542,6 @@ namespace Dlookup
 				return;
 			}
 			
-			thlistener.Start();
 			lbConnectionst1.Items.Add ("Rozpoczęty nasłuch na porcie "+8080);
 			lbConnectionst1.Refresh();
 
@@ -793,19 +793,19 @@ namespace Dlookup
 				if (Program.Profil.pCena != -1)
 					try
 					{
-						product.Price = decimal.Parse(big_tab[Program.Profil.pCena]);
+						product.Price = decimal.Parse(big_tab[Program.Profil.pCena], NumberStyles.Float);
 					}
 					catch 
 					{ 
 						try 
 						{
-							product.Price = decimal.Parse(big_tab[Program.Profil.pCena].Replace(",", tScaleSeparator)); 
+							product.Price = decimal.Parse(big_tab[Program.Profil.pCena].Replace(",", tScaleSeparator), NumberStyles.Float); 
 						} 
 						catch 
 						{ 
 							try
 							{
-								product.Price = decimal.Parse(big_tab[Program.Profil.pCena].Replace(".", tScaleSeparator));
+								product.Price = decimal.Parse(big_tab[Program.Profil.pCena].Replace(".", tScaleSeparator), NumberStyles.Float);
 							}
 							catch
 							{ }
@@ -815,19 +815,19 @@ namespace Dlookup
 				if (Program.Profil.pStan != -1)
 					try
 					{
-						product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan]);
+						product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan], NumberStyles.Float);
 					}
 					catch
 					{
 						try
 						{
-							product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan].Replace(",", tScaleSeparator));
+							product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan].Replace(",", tScaleSeparator), NumberStyles.Float);
 						}
 						catch
 						{
                             try
 							{
-								product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan].Replace(".", tScaleSeparator));
+								product.Quantity = decimal.Parse(big_tab[Program.Profil.pStan].Replace(".", tScaleSeparator), NumberStyles.Float);
 							}
 							catch
 							{ }

@@ -864,6 +864,8 @@ namespace Dlookup
             }
             Thread threadNasluchu = new Thread(new ThreadStart(this.listenerThread));
 
+            threadNasluchu.Start();
+
             Application.DoEvents();
 
             try
@@ -876,7 +878,6 @@ namespace Dlookup
                 return false;
             }
 
-            threadNasluchu.Start();
             lbConnectionst1.Items.Add("Rozpoczęty nasłuch na porcie " + 8080);
             lbConnectionst1.Refresh();
 
@@ -977,6 +978,8 @@ namespace Dlookup
             }
             Thread ThreadNasluchu = new Thread(new ThreadStart(this.listenerThread));
 
+            ThreadNasluchu.Start();
+
             Application.DoEvents();
 
             
@@ -992,7 +995,6 @@ namespace Dlookup
                 }
 
 
-                ThreadNasluchu.Start();
                 lbConnectionst1.Items.Add("Rozpoczęty nasłuch na porcie " + 8080);
                 lbConnectionst1.Refresh();
 

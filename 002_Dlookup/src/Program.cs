@@ -50,6 +50,8 @@ namespace Dlookup
                 PlikTekstowyBaza = args.Length > 2 ? args[2] : "";
                 Form1 form1 = new Form1();
                 form1.TextFile = tekst;
+                form1.label_profil.Text += " " + args[1];
+                form1.label_baza.Text += " " + PlikTekstowyBaza;
                 okno = form1;
                 transmisja = form1.RozpocznijTransmisje;
             }
@@ -58,6 +60,8 @@ namespace Dlookup
                 PlikTekstowyDok = args.Length > 2 ? args[2] : "";
                 Form2 form2 = new Form2();
                 form2.TextFile = tekst;
+                form2.label_profil.Text += " " + args[1];
+                form2.label_baza.Text += " " + PlikTekstowyDok;
                 okno = form2;
                 transmisja = args[0] == "pliki" ? new DelegacjaTransmisji(form2.RozpocznijTransmisjeFileByFile) : form2.RozpocznijTransmisje2;
             }

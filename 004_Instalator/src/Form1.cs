@@ -147,7 +147,7 @@ namespace Instalator
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                new Runner(pakiet, "\"" + Parametry.SelectedPath + "\"");
+                new Runner(pakiet, "\"" + Parametry.SelectedPath.TrimEnd('\\') + "\"");
                 MessageBox.Show("Instalacja zakończona.", this.Text);
             }
             catch (Exception ex)

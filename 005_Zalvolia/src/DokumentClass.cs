@@ -180,11 +180,13 @@ namespace Zalvolia
         #endregion
 
 
-        public bool PrzeliczLp()
+        public bool PrzeliczLp(int lp)
         {
             bool ret = false;
            
-            SqlCeCommand commandCE = new SqlCeCommand("UPDATE pozycje SET lp=lp-1 WHERE lp>@lp", Program.ConnectionCE);
+            SqlCeCommand commandCE = new SqlCeCommand("UPDATE pozycje SET lp=lp-1 WHERE lp>@lp AND id_dokumentu=@id_dokumentu", Program.ConnectionCE);
+            commandCE.Parameters.AddWithValue("@lp", lp);
+            commandCE.Parameters.AddWithValue("@id_dokumentu", IdDokumentu);
             try
             {
                 commandCE.ExecuteNonQuery();

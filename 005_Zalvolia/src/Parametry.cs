@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Security.Cryptography;
 
 namespace Zalvolia
 {
@@ -31,9 +30,7 @@ namespace Zalvolia
                         string strRecord = RecsInFile.Substring(info.Name.Length + 1);
                         try
                         {
-                            if (info.Name == "SQL_Password")
-                                info.SetValue(null, strRecord == "" ? "" : Decrypt(strRecord, Assembly.GetExecutingAssembly().GetName().Name));
-                            else if (info.FieldType == typeof(bool))
+                            if (info.FieldType == typeof(bool))
                                 info.SetValue(null, bool.Parse(strRecord));
                             else if (info.FieldType == typeof(int))
                                 info.SetValue(null, int.Parse(strRecord));
@@ -63,11 +60,7 @@ namespace Zalvolia
 
                 foreach (FieldInfo info in typeof(Parametry).GetFields())
                 {
-                    // hasło szyfruję dla potencjalnego konkurenta
-                    if (info.Name == "SQL_Password")
-                        swtr.WriteLine(info.Name + "=" + (SQL_Password == "" ? "" : Encrypt(SQL_Password, Assembly.GetExecutingAssembly().GetName().Name)));
-                    else
-                        swtr.WriteLine(info.Name + "=" + info.GetValue(null));
+                    swtr.WriteLine(info.Name + "=" + info.GetValue(null));
                 }
                 swtr.Close();
             }
@@ -77,26 +70,6 @@ namespace Zalvolia
             }
 
             return success;
-        }
-
-        private static TripleDESCryptoServiceProvider Klucz(string strKey)
-        {
-            TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
-            des.Key = new MD5CryptoServiceProvider().ComputeHash(System.Text.Encoding.ASCII.GetBytes(strKey));
-            des.Mode = CipherMode.ECB;
-            return des;
-        }
-
-        public static string Encrypt(string strToEncrypt, string strKey)
-        {
-            byte[] byteBuff = System.Text.Encoding.ASCII.GetBytes(strToEncrypt);
-            return Convert.ToBase64String(Klucz(strKey).CreateEncryptor().TransformFinalBlock(byteBuff, 0, byteBuff.Length));
-        }
-
-        public static string Decrypt(string strEncrypted, string strKey)
-        {
-            byte[] byteBuff = Convert.FromBase64String(strEncrypted);
-            return System.Text.Encoding.ASCII.GetString(Klucz(strKey).CreateDecryptor().TransformFinalBlock(byteBuff, 0, byteBuff.Length));
         }
 
         // licencja i wersja

@@ -85,8 +85,7 @@ namespace Device.Scanner
                 _hsmDecodeAssembly.Dispose();
             }
 
-            if (GoodReadEvent != null)
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

@@ -66,8 +66,7 @@ namespace Device.Scanner
         {
             // Teardown order is AutoScan off, detach handler, Disconnect, then Dispose, the
             // reverse of construction.
-            if (GoodReadEvent != null)
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
             _honeywellDecodeControl.AutoScan = false;
             _honeywellDecodeControl.DecodeEvent -= HoneywellDecodeControl_DecodeEvent;
             _honeywellDecodeControl.Disconnect();

@@ -71,8 +71,7 @@ namespace Device.Scanner
                 _honeywellDecodeAssembly.Dispose();
             }
 
-            if (GoodReadEvent != null)
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

@@ -188,8 +188,7 @@ namespace Device.Scanner
                 _symbolBarcodeReader = null;
             }
 
-            if (GoodReadEvent != null)
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
         }
     }
 }

@@ -77,8 +77,7 @@ namespace Device.Scanner
             _velraraDataCapture.DLScanner.Dispose();
             _velraraDataCapture.Dispose();
 
-            if (GoodReadEvent != null)
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
             GC.SuppressFinalize(this);
         }
     }

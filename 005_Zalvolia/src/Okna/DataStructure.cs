@@ -130,10 +130,10 @@ namespace Zalvolia.Okna
                 #endregion SQL
             }          
             WypelnijListe();
-            // The layout is designed for a 240 px wide window, so list widths are scaled to the
-            // window's actual width. On a 480 px window the scale is 2, so 114 becomes 228. The
-            // 240f keeps the division in floating point.
-            float scale = this.ClientSize.Width / 240f;
+            // The layout is designed for a 240 px wide screen, so list widths are scaled to the
+            // actual width. On a 480 px screen the scale is 2, so 114 becomes 228. The 240f keeps
+            // the division in floating point.
+            float scale = Screen.PrimaryScreen.Bounds.Width / 240f;
             if (scale != 1)
             {
                 listBox1.Width = (int)(listBox1.Width * scale);

@@ -436,11 +436,13 @@ namespace Zalvolia.Okna
 			// nothing for them.
 			if (Dokument.Kompletacja==false)
 			{
+					PozycjaClass usuwana = new PozycjaClass();
+					usuwana.Pobierz(long.Parse(lista.FocusedItem.SubItems[0].Text));
 					if (Dokument.UsunPozycje(long.Parse(lista.FocusedItem.SubItems[0].Text)))
 					{
 						// Lines are renumbered only after a successful delete with the auto
 						// counter on. Otherwise gaps in Lp remain.
-						if (Dokument.Kompletacja==false && Parametry.DocAutoCounter==true) Dokument.PrzeliczLp();
+						if (Dokument.Kompletacja==false && Parametry.DocAutoCounter==true) Dokument.PrzeliczLp(usuwana.Lp);
 					}
 					this.WypelnijListViewDokument();
 			}

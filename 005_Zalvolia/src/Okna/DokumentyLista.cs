@@ -906,23 +906,11 @@ namespace Zalvolia.Okna
             // Odczyt z aktywnego folderu
             string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             appFolder = System.IO.Path.Combine(appFolder, Parametry.LabelsTemplatesCatalogName);
-            // As for CPCL, a read error leaves tresc empty, which stands for a missing template.
-            string tresc = string.Empty;
-            try
-            {
-                System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
-                tresc = file.ReadToEnd();
-                file.Close(); file.Dispose();
-            }
-            catch
-            {
-            }
-
-            if (tresc.Equals(string.Empty))
-            {
-                MessageBox.Show("Nie odnaleziono szablonu wydruku dokumentu.");
-                return string.Empty;
-            }
+            // This template read has no try block. A missing file or an unsupported width throws
+            // out of this method.
+            System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
+            string tresc = file.ReadToEnd();
+            file.Close(); file.Dispose();
 
             // Pobieranie danych do wydruku
             this.Dokument.WczytajZBazy(dokumentId);

@@ -57,7 +57,6 @@ namespace Zalvolia.Okna
         private void MenuGlowne_Load(object sender, EventArgs e)
         {
             new SetControlToFullScreen().Execute(this);
-            if (Program.Demo) this.labelTytul.Text = "Zalvolia (demo)";
         }
 
         private void buttonDokumenty_Click(object sender, EventArgs e)

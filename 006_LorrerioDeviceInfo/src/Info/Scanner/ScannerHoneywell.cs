@@ -59,13 +59,14 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
         }
 
         /// <summary>
-        /// The control's Enabled property and the IsEnabled flag both follow isActive.
+        /// The control's Enabled property is set to true in both directions; only the IsEnabled
+        /// flag follows isActive.
         /// </summary>
         private void Activate(bool isActive)
         {
             if (IsEnabled != isActive)
             {
-                _honeywellDecodeControl.Enabled = isActive;
+                _honeywellDecodeControl.Enabled = true;
                 IsEnabled = isActive;
             }
         }
