@@ -31,6 +31,7 @@ namespace Tests
             Parametry.dok_szerokosc = 80;
             Parametry.dok_repeatQTY = 1;
             Parametry.dok_printEAN = true;
+            Parametry.LabelsTemplatesCatalogName = "Szablony";
         }
 
         /// <summary>
@@ -101,6 +102,16 @@ namespace Tests
             Assert.Equal(szerokosc * 8, int.Parse(wydruk.Split(new[] { skrypt == 0 ? "PAGE-WIDTH " : "^PW" }, StringSplitOptions.None)[1].Split('\r')[0]));
             Assert.Equal(2, Parametry.dok_repeatQTY);
             Assert.Equal(szerokosc, Parametry.dok_szerokosc);
+        }
+
+        [Fact]
+        public void BrakSzablonuDajeKomunikat()
+        {
+            Parametry.LabelsTemplatesCatalogName = "BrakSzablonow";
+            string[] dialogi;
+            string wydruk = Drukuj(0, 1, 80, false, out dialogi);
+            Assert.Equal(new[] { "DokPrintDlg", "MessageBoxForm" }, dialogi);
+            Assert.Equal("", wydruk);
         }
 
         private static void Menu(DataStructure ds, string tekst)

@@ -37,7 +37,7 @@ namespace Tests
             Parametry.FormatTowary = "bngs";
             Parametry.SeparatorTowary = ";";
             Parametry.FormatKontrahenci = "zqxy";
-            Parametry.FormatKompletIn = "dbnI";
+            Parametry.FormatKompletIn = "dbnIg";
             Parametry.FormatKompletOut = "dbiI";
             Parametry.FormatDokumenty = "dbni";
             Parametry.FormatDokumentyEDI = false;
@@ -144,7 +144,7 @@ namespace Tests
             Assert.Equal("Polna 1", k.Adres);
         }
 
-        private const string Kompletacja = "ZK/1;111;Mleko;2\r\nZK/1;222;Chleb;1\r\nZK/2;111;Mleko;5\r\n";
+        private const string Kompletacja = "ZK/1;111;Mleko;2;349\r\nZK/1;222;Chleb;1;250\r\nZK/2;111;Mleko;5;349\r\n";
 
         private void SprawdzKompletacje()
         {
@@ -154,6 +154,8 @@ namespace Tests
             Assert.Equal(2, d.IlePozycji);
             Assert.Equal(2m, d.WszystkiePozycje("")[0].IloscKompletacja);
             Assert.Equal(0m, d.WszystkiePozycje("")[0].Ilosc);
+            Assert.Equal(3.49m, d.WszystkiePozycje("")[0].Cena);
+            Assert.Equal(2.5m, d.WszystkiePozycje("")[1].Cena);
             Assert.Equal(2, Wartosc("SELECT COUNT(*) FROM dokumenty"));
         }
 

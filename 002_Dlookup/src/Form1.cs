@@ -642,13 +642,6 @@ namespace Dlookup
 
 			start = System.DateTime.Now.Ticks;
 
-			try
-			{
-				pending = tcpListener.Pending();
-			}
-			catch
-			{
-			}
 			while (pending)
 			{
 				now = System.DateTime.Now.Ticks;

@@ -1082,11 +1082,6 @@ namespace Dlookup
             dTick1 = tu.Ticks;
 
             dpoca = true;
-            try
-            {
-                dpoca = tcpListener.Pending();
-            }
-            catch { }
 
             while (dpoca)
             {

@@ -1449,7 +1449,7 @@ namespace Zalvolia.Okna
             int idx_symbol = Parametry.FormatKompletIn.IndexOf('s');//symbol 
             int idx_nazwa = Parametry.FormatKompletIn.IndexOf('n');
             int idx_cena = Parametry.FormatKompletIn.IndexOf('c');
-            int idx_cena100 = Parametry.FormatKompletIn.IndexOf('C');
+            int idx_cena100 = Parametry.FormatKompletIn.IndexOf('g');
             int idx_kodmag = Parametry.FormatKompletIn.IndexOf('m');
             int idx_il = Parametry.FormatKompletIn.IndexOf('I');
             int idx_pole01 = Parametry.FormatKompletIn.IndexOf('1');
@@ -1461,7 +1461,7 @@ namespace Zalvolia.Okna
             int idx_adres = Parametry.FormatKompletIn.IndexOf('y');
             int idx_idkontrahenta = Parametry.FormatKompletIn.IndexOf('z');
             int idx_stawkaVat = Parametry.FormatKompletIn.IndexOf('g');
-            // If the format holds both 'c' and 'C', the plain price 'c' wins and the hundredths
+            // If the format holds both 'c' and 'g', the plain price 'c' wins and the hundredths
             // column is ignored.
             if (idx_cena != -1) idx_cena100 = -1;
             string separator = Parametry.SeparatorKompletIn;
@@ -1725,7 +1725,7 @@ namespace Zalvolia.Okna
                                 {
                                     try
                                     {
-                                        // A 'C' column holds the price in hundredths. For example,
+                                        // A 'g' column holds the price in hundredths. For example,
                                         // "1250" becomes 12.50.
                                         poz.Cena = decimal.Parse(kol[idx_cena100].Replace(",", "."));
                                         poz.Cena = poz.Cena / 100;
