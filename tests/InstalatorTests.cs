@@ -75,7 +75,7 @@ namespace Tests
         public void WczytanieUstawienTypy()
         {
             File.WriteAllLines(plik, new[] { "SelectedPath=C:\\dane=1", "SelectedType=1", "DeviceType=1" });
-            Parametry.LoadParameters();
+            Assert.True(Parametry.LoadParameters());
             Assert.Equal("C:\\dane=1", Parametry.SelectedPath);
             Assert.Equal(1, Parametry.DeviceType);
         }

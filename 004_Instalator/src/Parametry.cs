@@ -19,7 +19,7 @@ namespace Instalator
             if (IsOSx64() == true)
                 appPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Assembly.GetExecutingAssembly().GetName().Name + ".cfg";
             
-            bool isSuccess = false;
+            bool isSuccess = true;
 
             if (!File.Exists(appPath))
                 return false;

@@ -14,7 +14,7 @@ namespace Instalator
 
             process.Start();
             process.WaitForExit();
-            
+            process.Dispose();
         }
     }
   
