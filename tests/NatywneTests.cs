@@ -66,6 +66,12 @@ namespace Tests
                 odczyt.StopScanListener();
                 odczyt.Dispose();
                 Assert.Equal(new[] { "5901234123457/EAN13", "12345670/EAN8" }, odczyty);
+
+                // Disposed before its listener has run: nothing stays posted or listening.
+                DecodeEvent zwolniony = new DecodeEvent(dcd, DecodeRequest.PostRecurring);
+                zwolniony.Dispose();
+                Assert.False(zwolniony.IsListening);
+                Assert.Equal(0, Terminal.DecodeStandInDeliver(1, "12345670", (int)CodeId.EAN8));
             }
         }
 
@@ -75,6 +81,12 @@ namespace Tests
             using (DecodeHandle dcd = new DecodeHandle(DecodeDeviceCap.Msr))
                 Assert.Equal("MSR Decoder", dcd.GetFriendlyName());
             Assert.Throws<DecodeException>(() => new DecodeHandle(DecodeDeviceCap.Rfid));
+            // The decoder is opened exclusively: a second open fails.
+            using (DecodeHandle dcd = new DecodeHandle(1))
+            {
+                Assert.Throws<DecodeException>(() => new DecodeHandle(1));
+                Assert.Throws<DecodeException>(() => new DecodeHandle(DecodeDeviceCap.Barcode));
+            }
         }
 
         /// <summary>
@@ -93,6 +105,9 @@ namespace Tests
         {
             Assert.Equal("VLR7000123456", Velrara.API.Device.GetSerialNumber());
             Assert.Equal("FW 2.04.0117", Velrara.API.Device.GetFirmwareVersion());
+            Velrara.API.Device.DLVersionInfo[] wersje = Velrara.API.Device.GetReportedVersionsInfo();
+            Assert.Equal("Bootloader", wersje[1].Name);
+            Assert.Equal("BL 1.10", wersje[1].Version);
             Velrara.API.Device.BatteryInfo bateria;
             Assert.True(Velrara.API.Device.GetBatteryInfo(out bateria));
             Assert.Equal(2200u, bateria.Capacity);

@@ -21,13 +21,12 @@ namespace Velrara.API
         }
 
         /// <summary>
-        /// Directory of the executing assembly, including its trailing backslash. If CodeBase
-        /// contains no backslash the result is empty.
+        /// Directory of the executing assembly, including its trailing path separator.
         /// </summary>
         static public string GetAppPath()
         {
-            string s = Assembly.GetExecutingAssembly().GetName().CodeBase;
-            s = s.Substring(0, s.LastIndexOf(@"\") + 1);
+            string s = Assembly.GetExecutingAssembly().Location;
+            s = s.Substring(0, s.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             return s;
         }
 

@@ -490,9 +490,12 @@ namespace Velrara.API
             bool disposing
             )
         {
-            // Open events mean the listener may still be waiting. The flag is cleared and the
-            // event signaled so it exits without raising anything, then the request is canceled
-            // and both handles are closed.
+            // The flag is cleared and the listener woken, as StopScanListener does, even before it
+            // has created its events; it then cancels the request and closes both handles itself,
+            // and is waited for. Events still open after that are closed here.
+            this.StopScanListener();
+            if (this.dcdThread.IsAlive && this.dcdThread != Thread.CurrentThread)
+                this.dcdThread.Join();
             if (this.hScannedEvent != IntPtr.Zero)
             {
                 this.bWait = false;

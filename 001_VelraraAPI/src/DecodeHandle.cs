@@ -44,7 +44,7 @@ namespace Velrara.API
                 0,
                 IntPtr.Zero
                 );
-            if (this.hFile == IntPtr.Zero)
+            if (this.hFile == new IntPtr(WinCEApi.INVALID_HANDLE_VALUE))
             {
                 throw new DecodeException("Unable to open a handle to the decoding device.");
             }
@@ -85,7 +85,7 @@ namespace Velrara.API
                     0,
                     IntPtr.Zero
                     );
-                if (this.hFile == IntPtr.Zero)
+                if (this.hFile == new IntPtr(WinCEApi.INVALID_HANDLE_VALUE))
                 {
                     throw new DecodeException("Unable to open a handle to the decoding device.");
                 }

@@ -109,7 +109,7 @@ namespace Velrara.API
         [DllImport("decodeApi.dll", EntryPoint = "DecodeEnumDevices")]
         public static extern bool Unmanaged_DecodeEnumDevices(
             [Out,
-            MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeConst = 9)]
+            MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.I4, SizeConst = 9)]
             int[] deviceCaps);
 
         /// <summary>

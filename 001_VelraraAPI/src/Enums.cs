@@ -92,7 +92,7 @@ namespace Velrara.API
         /// </summary>
         LabelRead                   = 0x00000000,
         TagRead                     = 0x00000001,
-        TagWrite                    = 0x00000000,
+        TagWrite                    = 0x00000002,
         TagWriteFailed              = 0x00000003,
     } //End of public enum DecodeGoodReadBeepType : uint
 

@@ -11,7 +11,7 @@ namespace Velrara.API
     {
         // Win32 constants
         public const long ERROR_SUCCESS = (long)0x00000000;
-        public const int INVALID_HANDLE_VALUE = 0;
+        public const int INVALID_HANDLE_VALUE = -1;
         public const uint WAIT_OBJECT_0 = 0x00;
         public const uint WAIT_ABANDONED = 0x080;
         public const uint WAIT_ABANDONED_0 = 0x080;

@@ -1005,8 +1005,7 @@ namespace Velrara.API
         }
 
         /// <summary>
-        /// The label and version are stored privately, and this type exposes no members to read
-        /// them.
+        /// One firmware component: its label (Name) and its version.
         /// </summary>
         public sealed class DLVersionInfo
         {
@@ -1017,6 +1016,16 @@ namespace Velrara.API
             {
                 label = sLabel;
                 version = sVersion;
+            }
+
+            public string Name
+            {
+                get { return label; }
+            }
+
+            public string Version
+            {
+                get { return version; }
             }
         }
 
@@ -1225,10 +1234,13 @@ namespace Velrara.API
             // pairings need a 1848-byte buffer, and the third record starts at byte 1232.
             const int BT_PAIRING_STRUCT_SIZE = 616;
             // The allocation happens before PairCount is checked. A count of 0 or less still
-            // returns null through the check below.
+            // returns null through the check below, after the buffer is freed.
             IntPtr pBuffer = WinCEApi.AllocHLocal(BT_PAIRING_STRUCT_SIZE * PairCount);
             if ((pBuffer == IntPtr.Zero) || (PairCount < 1))
+            {
+                WinCEApi.FreeHLocal(pBuffer);
                 return null;
+            }
 
             try
             {

@@ -165,19 +165,19 @@ BOOL DecodeEnumDevices(int32_t *caps)
     return 1;
 }
 
-/* CreateFile("DCDn:") of coredll.c */
+/* CreateFile("DCDn:") of coredll.c; INVALID_HANDLE_VALUE (-1) when it cannot be opened */
 intptr_t dekoder_otworz(const char *nazwa)
 {
     if (nazwa == NULL || strncmp(nazwa, "DCD", 3) != 0 || nazwa[3] < '1' || nazwa[3] > '9' || strcmp(nazwa + 4, ":") != 0)
-        return 0;
+        return -1;
     int n = nazwa[3] - '1';
     if (n >= ILE_DEKODEROW || mozliwosci[n] == 0)
-        return 0;
+        return -1;
     pthread_mutex_lock(&blokada);
     int zajety = dekodery[n].otwarty;
     dekodery[n].otwarty = 1;
     pthread_mutex_unlock(&blokada);
-    return zajety ? 0 : PIERWSZY_DEKODER + n;
+    return zajety ? -1 : PIERWSZY_DEKODER + n;
 }
 
 static int dekoder(intptr_t h)
