@@ -525,11 +525,11 @@ namespace Dlookup
             {
                 saveDialog.FileName = "";
                 saveDialog.Filter = "Plik tekstowy (*.txt)|*.txt|Wszystkie pliki (*.*)|*.*";
-                if (saveDialog.ShowDialog() != DialogResult.OK) return false;
+                if (saveDialog.ShowDialog() != DialogResult.OK) { SqlCeCon.Close(); SqlCeCon.Dispose(); return false; }
                 Filename = saveDialog.FileName;
             }
 
-            if (Filename == "") return false;
+            if (Filename == "") { SqlCeCon.Close(); SqlCeCon.Dispose(); return false; }
             SqlCeDataReader datareadPoz = sqlcecmdPOZ.ExecuteReader();
 
             StreamWriter streamPlik = new StreamWriter(Filename, false, System.Text.Encoding.GetEncoding(1250));
@@ -584,8 +584,11 @@ namespace Dlookup
                     if (Program.Profil.ZwracanePola[i] == 'g')
                     {
                         string pole = datareadPoz[2].ToString();
-                        decimal cena = datareadPoz.GetDecimal(2);
-                        pole = cena.ToString("#.00");
+                        if (!datareadPoz.IsDBNull(2))
+                        {
+                            decimal cena = datareadPoz.GetDecimal(2);
+                            pole = cena.ToString("#.00");
+                        }
                         pole = pole.Replace(",", ".");
                         pole = pole.Replace(".", "");
                         int dlugosc = proc.DlugoscPolaDoZapisu(Program.Profil.ZwracaneDlugosciPol[i].ToString());
