@@ -72,7 +72,9 @@ namespace Example
 
             Console.WriteLine("003 DeviceScanner:");
             Skanuj(Device.DeviceType.Velrara, () => velrara.datacapture.Laser.Deliver("5901234123457", "EAN13"));
+            Symbol.ResourceCoordination.TerminalInfo.SerialNumber = "MO100300";
             Skanuj(Device.DeviceType.Motorola, () => Symbol.Barcode.Reader.Deliver("978020137962", "EAN13"));
+            Symbol.ResourceCoordination.TerminalInfo.SerialNumber = null;
             Skanuj(Device.DeviceType.HoneywellWEH, () => HandHeldProducts.Embedded.Decoding.DecodeAssembly.Deliver("12345670", "D"));
         }
 

@@ -23,6 +23,8 @@ namespace Tests
             Action<string> skan = Terminal.Ustaw(typ.ToString());
             List<string> odczyty = new List<string>();
             DeviceScanner scanner = new DeviceScanner(typ, true);
+            // A scan before anyone subscribes goes nowhere.
+            skan("111");
             scanner.ReadScannerEvent += (barcode, type) => odczyty.Add(barcode);
             Assert.True(scanner.IsEnabled);
 
@@ -33,6 +35,23 @@ namespace Tests
             scanner.Dispose();
 
             Assert.Equal(new[] { "5901234123457", "4006381333931" }, odczyty);
+
+            // The driver wrapper alone, with no subscriber, is released too.
+            ((IDisposable)Activator.CreateInstance(typeof(DeviceScanner).Assembly.GetType("Device.Scanner." + typ + "Device"))).Dispose();
+        }
+
+        [Fact]
+        public void MotorolaBezCzytnikaNieCzyta()
+        {
+            // No Symbol terminal: enabling the reader fails, and the scanner reads nothing.
+            Terminal.Brak();
+            DeviceScanner scanner = null;
+            Assert.Empty(Terminal005.Dialogi(() => scanner = new DeviceScanner(DeviceType.Motorola, true), f => f.Close()));
+            List<string> odczyty = new List<string>();
+            scanner.ReadScannerEvent += (barcode, type) => odczyty.Add(barcode);
+            Symbol.Barcode.Reader.Deliver("1", "EAN13");
+            scanner.Dispose();
+            Assert.Empty(odczyty);
         }
 
         [Fact]

@@ -89,8 +89,9 @@ namespace Device
         /// </summary>
         private void Scanner_GoodReadEvent(string barcode, string barcodeType)
         {
-            // Throws if no subscriber is attached, because the event is not null-checked.
-            ReadScannerEvent(barcode, barcodeType);
+            // With no subscriber attached the read is dropped.
+            if (ReadScannerEvent != null)
+                ReadScannerEvent(barcode, barcodeType);
         }
 
         #region Methods

@@ -2,7 +2,7 @@
 // not available on the desktop): only the members 003 and 006 call.
 // A run plays the terminal: Reader.Deliver(text, type) completes every pending read with that
 // barcode and raises ReadNotify; TerminalInfo.SerialNumber is the serial the terminal reports
-// (null: no such terminal).
+// (null: no such terminal, and enabling a reader fails).
 using System;
 using System.Collections.Generic;
 
@@ -127,8 +127,13 @@ namespace Symbol.Barcode
             this.reader = reader;
         }
 
+        /// <summary>
+        /// Fails on a machine without a Symbol terminal.
+        /// </summary>
         public void Enable()
         {
+            if (Symbol.ResourceCoordination.TerminalInfo.SerialNumber == null)
+                throw new InvalidOperationException("No scanner.");
             reader.wlaczony = true;
         }
 

@@ -85,7 +85,7 @@ namespace Device.Scanner
                 _hsmDecodeAssembly.Dispose();
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent = null;
         }
     }
 }

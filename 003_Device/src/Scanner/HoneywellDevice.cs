@@ -66,7 +66,7 @@ namespace Device.Scanner
         {
             // Teardown order is AutoScan off, detach handler, Disconnect, then Dispose, the
             // reverse of construction.
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent = null;
             _honeywellDecodeControl.AutoScan = false;
             _honeywellDecodeControl.DecodeEvent -= HoneywellDecodeControl_DecodeEvent;
             _honeywellDecodeControl.Disconnect();

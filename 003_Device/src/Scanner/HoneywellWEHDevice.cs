@@ -71,7 +71,7 @@ namespace Device.Scanner
                 _honeywellDecodeAssembly.Dispose();
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent = null;
         }
     }
 }

@@ -39,8 +39,8 @@ namespace Device.Scanner
         #region Symbol SE 7500 REAL WORLD
 
         /// <summary>
-        /// Returns false without doing anything if a reader already exists, true after creating
-        /// one.
+        /// Returns false without doing anything if a reader already exists, or when enabling the
+        /// new one fails; true after creating one.
         /// </summary>
         private bool InitializeSymbolReader()
         {
@@ -63,9 +63,10 @@ namespace Device.Scanner
             }
             catch
             {
-                // If enabling fails, the reader is torn down and set to null, so the BeepTime line
-                // below then runs against a null reader.
+                // If enabling fails, the reader is torn down and set to null, and no reader is
+                // left to start.
                 StopAndDisableReader();
+                return false;
             }
 
             // Set beep on good scan
@@ -92,6 +93,7 @@ namespace Device.Scanner
 
             if (_symbolBarcodeReaderData != null)
             {
+                _symbolBarcodeReaderData.Dispose();
                 _symbolBarcodeReaderData = null;
             }
         }
@@ -126,8 +128,9 @@ namespace Device.Scanner
             // Does nothing if initialization failed and the reader was torn down.
             if (_symbolBarcodeReader != null && _symbolBarcodeReaderData != null)
             {
-                // Each call adds the handler again; calling Enable twice without Disable leaves it
-                // attached twice.
+                // The handler is removed first, so it stays attached once however often the
+                // reader is re-armed or enabled.
+                _symbolBarcodeReader.ReadNotify -= _systemEventHandler;
                 _symbolBarcodeReader.ReadNotify += _systemEventHandler;
                 _symbolBarcodeReader.Actions.Read(_symbolBarcodeReaderData);
             }
@@ -174,8 +177,8 @@ namespace Device.Scanner
         #endregion
 
         /// <summary>
-        /// StopAndDisableReader sets the reader to null, so the block below is skipped after it
-        /// runs.
+        /// StopAndDisableReader disposes the reader and its data and sets them to null, so the
+        /// block below is skipped after it runs.
         /// </summary>
         public void Dispose()
         {
@@ -188,7 +191,7 @@ namespace Device.Scanner
                 _symbolBarcodeReader = null;
             }
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent = null;
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Device.Scanner
             _velraraDataCapture.DLScanner.Dispose();
             _velraraDataCapture.Dispose();
 
-            GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent);
+            GoodReadEvent = null;
             GC.SuppressFinalize(this);
         }
     }
