@@ -45,9 +45,9 @@ namespace Lorrerio.DeviceInfo.Info
                 int outsize = outbuf.Length;
                 int retsize = 0;
 
-                // The return value and retsize are not checked, so a failed call leaves outbuf all
-                // zero and the result is "00000000".
-                KernelIoControl(IOCTL_HAL_GET_DEVICEID, IntPtr.Zero, 0, outbuf, outsize, ref retsize);
+                // A failed call gives no serial number.
+                if (!KernelIoControl(IOCTL_HAL_GET_DEVICEID, IntPtr.Zero, 0, outbuf, outsize, ref retsize))
+                    return String.Empty;
 
                 global::System.Text.StringBuilder builder = new global::System.Text.StringBuilder();
                 // Only bytes 20 to 27 are used. Each byte is printed in hex without padding, so

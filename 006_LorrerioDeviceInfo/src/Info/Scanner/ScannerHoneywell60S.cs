@@ -101,7 +101,7 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
 
             if (GoodReadEvent != null)
             {
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent.Invoke);
+                GoodReadEvent = null;
             }
         }
     }

@@ -81,7 +81,7 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
 
             if (GoodReadEvent != null)
             {
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent.Invoke);
+                GoodReadEvent = null;
             }
         }
     }

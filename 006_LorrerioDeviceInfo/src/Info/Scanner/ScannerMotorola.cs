@@ -122,24 +122,28 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
         {
             if (_symbolBarcodeReader != null && _symbolBarcodeReaderData != null)
             {
+                // Removed first, so the handler stays attached once however often this runs.
+                _symbolBarcodeReader.ReadNotify -= _systemEventHandler;
                 _symbolBarcodeReader.ReadNotify += _systemEventHandler;
                 _symbolBarcodeReader.Actions.Read(_symbolBarcodeReaderData);
             }
         }
 
         /// <summary>
-        /// Each completed read hooks the handler again and starts the next read, so scanning
-        /// continues until Disable.
+        /// Each completed read starts the next read, so scanning continues until Disable.
         /// </summary>
         private void SymbolReader_ReadComplete(object sender, EventArgs e)
         {
             ReaderData readerData = _symbolBarcodeReader.GetNextReaderData();
-            // When a read does not succeed, no new read is queued.
+            // When a read does not succeed, no new read is queued and the scanner counts as
+            // disabled, so Enable starts it again.
             if (readerData.Result == Symbol.Results.SUCCESS)
             {
                 SymbolHandleData(readerData);
                 StartSymbolReader();
             }
+            else
+                IsEnabled = false;
         }
 
         private void SymbolHandleData(ReaderData readerData)
@@ -165,7 +169,8 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
         }
 
         /// <summary>
-        /// Disable runs first so the pending read is cancelled before the references are dropped.
+        /// Disable runs first so the pending read is cancelled before the reader is disabled and
+        /// released.
         /// </summary>
         public void Dispose()
         {
@@ -173,12 +178,14 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
             if (_symbolBarcodeReader != null)
             {
                 _symbolBarcodeReaderData.Dispose();
+                _symbolBarcodeReader.Actions.Disable();
+                _symbolBarcodeReader.Dispose();
                 _symbolBarcodeReader = null;
             }
 
             if (GoodReadEvent != null)
             {
-                GoodReadEvent -= new ReadScannerDelegate(GoodReadEvent.Invoke);
+                GoodReadEvent = null;
             }
         }
     }
