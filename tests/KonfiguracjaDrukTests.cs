@@ -104,12 +104,14 @@ namespace Tests
             Assert.Equal(szerokosc, Parametry.dok_szerokosc);
         }
 
-        [Fact]
-        public void BrakSzablonuDajeKomunikat()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void BrakSzablonuDajeKomunikat(int skrypt)
         {
             Parametry.LabelsTemplatesCatalogName = "BrakSzablonow";
             string[] dialogi;
-            string wydruk = Drukuj(0, 1, 80, false, out dialogi);
+            string wydruk = Drukuj(skrypt, 1, 80, false, out dialogi);
             Assert.Equal(new[] { "DokPrintDlg", "MessageBoxForm" }, dialogi);
             Assert.Equal("", wydruk);
         }
@@ -124,8 +126,11 @@ namespace Tests
         public void UkladZapisanyWracaPoRestarcie()
         {
             Parametry.FormatTowary = "";
+            Parametry.SQLQUERY_Towary = "SELECT kod FROM kartoteka";
             DataStructure ds = new DataStructure();
             ds.UstawPoczatkowe("T");
+            // The SQL script is switched off.
+            ((CheckBox)Pole(ds, "checkBox1")).Checked = false;
             Menu(ds, "Kod kreskowy");
             Menu(ds, "Cena");
             Menu(ds, "Nazwa");
@@ -136,6 +141,7 @@ namespace Tests
             Wywolaj(ds, "button1_Click");
             Assert.Equal("bnc", Parametry.FormatTowary);
             Assert.Equal("[TAB]", Parametry.SeparatorTowary);
+            Assert.Equal("", Parametry.SQLQUERY_Towary);
 
             Assert.True(Parametry.SaveParameters());
             Parametry.FormatTowary = Parametry.SeparatorTowary = "";
@@ -143,6 +149,25 @@ namespace Tests
             Assert.Equal("bnc", Parametry.FormatTowary);
             Assert.Equal("[TAB]", Parametry.SeparatorTowary);
             Parametry.SeparatorTowary = ";";
+        }
+
+        [Fact]
+        public void SkryptSqlZPlikuWieluWierszy()
+        {
+            string plik = Path.Combine(Program.ApplicationPath, "towary.sql");
+            File.WriteAllText(plik, "SELECT kod, nazwa\r\nFROM kartoteka\r\n");
+            DataStructure ds = new DataStructure();
+            ds.UstawPoczatkowe("T");
+            // The file is chosen in the open dialog (Mono's: its name box and its open button).
+            Dialogi(() => Wywolaj(ds, "GetQueryFromFile"), f =>
+            {
+                System.Reflection.BindingFlags prywatne = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                object dialog = f.GetType().GetField("owner", prywatne).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", prywatne).GetValue(dialog)).Text = plik;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", prywatne).GetValue(dialog)).PerformClick();
+            });
+            Assert.Equal("SELECT kod, nazwa FROM kartoteka", ((TextBox)Pole(ds, "textBox1")).Text);
+            ds.Dispose();
         }
 
         [Theory]
@@ -162,9 +187,17 @@ namespace Tests
             pola.SelectedIndex = 2;
             Wywolaj(ds, "buttonUsun_Click");
             Assert.Equal(new object[] { "13", "10" }, new System.Collections.ArrayList(dlugosci.Items).ToArray());
+            // Two empty fields with equal lengths: the selected (second) one goes.
+            Menu(ds, "Pole puste");
+            pola.SelectedIndex = 2;
+            Wywolaj(ds, "buttonWGore_Click");
+            Wywolaj(ds, "buttonWGore_Click");
+            Menu(ds, "Pole puste");
+            pola.SelectedIndex = 3;
+            Wywolaj(ds, "buttonUsun_Click");
             Wywolaj(ds, "button1_Click");
-            Assert.Equal("bd", uklad == "D" ? Parametry.FormatDokumenty : Parametry.FormatKompletOut);
-            Assert.Equal("13;10", uklad == "D" ? Parametry.FormatDokumentyLength : Parametry.FormatKompletOutLength);
+            Assert.Equal("ebd", uklad == "D" ? Parametry.FormatDokumenty : Parametry.FormatKompletOut);
+            Assert.Equal("-;13;10", uklad == "D" ? Parametry.FormatDokumentyLength : Parametry.FormatKompletOutLength);
             Parametry.FormatDokumentyLength = Parametry.FormatKompletOutLength = "";
         }
 

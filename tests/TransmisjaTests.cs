@@ -115,6 +115,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ImportTowarowPrzezUsbWybraneWOknie()
+        {
+            // Stored WiFi with no address; USB ticked in the window takes the default host.
+            Parametry.TransmisjaUserHost = "";
+            Parametry.TransmisjaDefaultHost = "127.0.0.1";
+            Udostepnij("Host", "towary.txt", "5901234123457;Mleko;349;ML1\r\n");
+            Transmisja okno = Okno();
+            ((RadioButton)Pole(okno, "radioButton4")).Checked = true;
+            Kliknij(okno, "Host", "buttonPobierzTowary_Click");
+            okno.Dispose();
+            Assert.Equal(1, Wartosc("SELECT COUNT(*) FROM towary"));
+        }
+
+        [Fact]
         public void ImportTowarowSeparatorTabICenaWprost()
         {
             Parametry.FormatTowary = "bnc";
@@ -144,7 +158,9 @@ namespace Tests
             Assert.Equal("Polna 1", k.Adres);
         }
 
-        private const string Kompletacja = "ZK/1;111;Mleko;2;349\r\nZK/1;222;Chleb;1;250\r\nZK/2;111;Mleko;5;349\r\n";
+        // Blank lines before nine positions: the import's progress counts the positions only.
+        private static readonly string Kompletacja = "\r\n\r\nZK/1;111;Mleko;2;349\r\nZK/1;222;Chleb;1;250\r\n" +
+            string.Concat(Enumerable.Range(1, 7).Select(i => "ZK/2;30" + i + ";Towar;5;349\r\n"));
 
         private void SprawdzKompletacje()
         {

@@ -1109,16 +1109,17 @@ namespace Zalvolia
                 netStream = client.GetStream();
            
 
-            // Waits for the PC to send a 256-byte command block. Only a read of exactly 256 bytes
-            // ends the wait. A read of 1 to 255 bytes just loops and reads again into the start of
-            // the buffer, and that does not count as a retry.
+            // Waits for the PC to send a 256-byte command block. The block may arrive in parts:
+            // each read continues after the bytes already received, and the wait ends once all
+            // 256 are in. A partial read does not count as a retry.
+            int odebrane = 0;
             while (retries < 10)
             {
                 try
                 {
                     
                     int read = 0;
-                    read = netStream.Read(b_data, 0, 256);
+                    read = netStream.Read(b_data, odebrane, 256 - odebrane);
 
                     // A zero-byte read means the peer closed the connection. Throwing sends
                     // control to the catch below, which reconnects.
@@ -1127,7 +1128,8 @@ namespace Zalvolia
                         throw new Exception();
                     }
 
-                    if (read == 256)
+                    odebrane += read;
+                    if (odebrane == 256)
                     {
                         break;
                     }
@@ -1135,7 +1137,7 @@ namespace Zalvolia
                 catch
                 {
                     // On every failed read the connection is torn down and rebuilt after a
-                    // one-second pause. After 10 such attempts the loop ends. If the reconnect
+                    // one-second pause, and the block is read again from its start. After 10 such attempts the loop ends. If the reconnect
                     // itself throws, the exception escapes to the outer catch and is reported as
                     // Unknown, not Timeout.
                     netStream.Flush();
@@ -1146,6 +1148,7 @@ namespace Zalvolia
                     client = new TcpClient();
                     client.Connect(serw_addr, Parametry.TransmisjaDefaultPort);
                     netStream = client.GetStream();
+                    odebrane = 0;
 
 
                     retries++;
@@ -1369,22 +1372,24 @@ namespace Zalvolia
                 netStream = client.GetStream();
            
 
-            // Only a full 256-byte command block ends the wait. A zero-byte read or an exception
-            // counts as one of the 10 reconnect attempts.
+            // Only a full 256-byte command block, possibly received in parts, ends the wait. A
+            // zero-byte read or an exception counts as one of the 10 reconnect attempts.
+            int odebrane = 0;
             while (retries < 10)
             {
                 try
                 {
                     
                     int read = 0;
-                    read = netStream.Read(b_data, 0, 256);
+                    read = netStream.Read(b_data, odebrane, 256 - odebrane);
 
                     if (read == 0)
                     {
                         throw new Exception();
                     }
 
-                    if (read == 256)
+                    odebrane += read;
+                    if (odebrane == 256)
                     {
                         break;
                     }
@@ -1399,6 +1404,7 @@ namespace Zalvolia
                     client = new TcpClient();
                     client.Connect(serw_addr, Parametry.TransmisjaDefaultPort);
                     netStream = client.GetStream();
+                    odebrane = 0;
 
 
                     retries++;

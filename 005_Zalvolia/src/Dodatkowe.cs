@@ -616,9 +616,9 @@ namespace Zalvolia
             {
             }
             command.Dispose();
-            // A run that wrote no rows reports 0 even if the reader finished without error, so
-            // callers can tell "nothing to send" apart from success (1) and failure (-1).
-            if (il == 0)
+            // A run that wrote no rows without an error reports 0, so callers can tell "nothing to
+            // send" apart from success (1) and failure (-1).
+            if (il == 0 && czy_dobrze == 1)
                 czy_dobrze = 0;
             return czy_dobrze;
         }
@@ -715,9 +715,9 @@ namespace Zalvolia
             {
             }
             command.Dispose();
-            // A run that wrote no rows reports 0 even if the reader finished without error, so
-            // callers can tell "nothing to send" apart from success (1) and failure (-1).
-            if (il == 0)
+            // A run that wrote no rows without an error reports 0, so callers can tell "nothing to
+            // send" apart from success (1) and failure (-1).
+            if (il == 0 && czy_dobrze == 1)
                 czy_dobrze = 0;
             return czy_dobrze;
         }

@@ -389,6 +389,7 @@ namespace Zalvolia
             SqlCeCommand commandDeleteCE = new SqlCeCommand("DELETE FROM pozycje WHERE id_dokumentu=@id_dokumentu AND barcode=@barcode", Program.ConnectionCE);
             SqlCeCommand commandInsertCE = new SqlCeCommand("INSERT pozycje (id_dokumentu,barcode,nazwa,cena,ilosc,ilosckompletacja,pole01,pole02,symbol,opis,data,lp,lokalizacja) VALUES (@id_dokumentu,@barcode,@nazwa,@cena,@ilosc,@ilosckompletacja,@pole01,@pole02,@symbol,@opis,GETDATE(),@lp,@lokalizacja)", Program.ConnectionCE);
             SqlCeTransaction transaction = Program.ConnectionCE.BeginTransaction();
+            commandDeleteCE.Transaction = commandInsertCE.Transaction = transaction;
             try
             {
                 commandDeleteCE.Parameters.AddWithValue("@id_dokumentu", IdDokumentu);

@@ -177,8 +177,9 @@ namespace Zalvolia
             _Cena1 = _Cena2 = _Stan = 0;
             _nowy = false;
             _iloscnadokumencie = 0;
+            _id_towar = -1;
             // Swallows every exception, so a failed load leaves a half-set object with _jestwbazie
-            // false and _id_towar 0 rather than -1.
+            // false and _id_towar -1.
             try
             {
                 if(!WczytajzBazy(barcode)){

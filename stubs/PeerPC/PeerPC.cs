@@ -5,6 +5,7 @@
 //                             and closes (the terminal downloads FILE);
 //   PeerPC receive PORT FILE  sends "PC_WAIT_FOR_DATA" and stores what arrives in FILE until the
 //                             terminal closes (the terminal uploads).
+// The block goes out in two parts, as TCP may deliver it; a terminal silent for 10 s is dropped.
 using System;
 using System.IO;
 using System.Net;
@@ -26,8 +27,12 @@ static class PeerPC
         using (TcpClient terminal = listener.AcceptTcpClient())
         using (NetworkStream stream = terminal.GetStream())
         {
+            terminal.ReceiveTimeout = 10000;
             byte[] blok = Encoding.ASCII.GetBytes((args[0] == "send" ? "PC_SENDING_DATA" : "PC_WAIT_FOR_DATA").PadRight(256, ' '));
-            stream.Write(blok, 0, blok.Length);
+            stream.Write(blok, 0, 100);
+            stream.Flush();
+            System.Threading.Thread.Sleep(300);
+            stream.Write(blok, 100, blok.Length - 100);
             if (args[0] == "send")
             {
                 using (FileStream plik = File.OpenRead(args[2]))

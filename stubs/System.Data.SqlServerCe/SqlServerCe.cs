@@ -188,6 +188,7 @@ namespace System.Data.SqlServerCe
         public string CommandText { get; set; }
         public CommandType CommandType { get; set; }
         public SqlCeConnection Connection { get; set; }
+        public SqlCeTransaction Transaction { get; set; }
 
         private readonly SqlCeParameterCollection parametry = new SqlCeParameterCollection();
 

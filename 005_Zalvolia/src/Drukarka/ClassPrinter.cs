@@ -155,13 +155,13 @@ namespace Zalvolia.Drukarka
             // characters.
             width = (Int32)decimal.Divide(_width, fnt_width[PrintPar.ET_Nazwa_Size]);
             // A name is wrapped only when it is longer than one line. A single long word (no
-            // spaces) is left unwrapped, and nazwa_wiersz1 stays empty.
+            // spaces) is left unwrapped and sent on one line as it is.
             if (towar.Nazwa.Length > width)
             {
-                twowierszenazwa = true;
                 String[] words = towar.Nazwa.Split(' ');
                 if (words.Length > 1)
                 {
+                    twowierszenazwa = true;
                     int number = 0;
                     // Words are added greedily until the next one would pass the width. The length
                     // check does not count the space before the word, so a line may end one
@@ -301,8 +301,8 @@ namespace Zalvolia.Drukarka
 
             Int32 _width = (PrintPar.ET_Width - PrintPar.ET_Nazwa_Left - 4) * max_width;
             width = (Int32)decimal.Divide(_width, fnt_width[PrintPar.ET_Nazwa_Size]);
-            // The wrapped lines are computed here, but the name commands below always send the
-            // full towar.Nazwa.
+            // The wrapped lines are computed here and sent below as one field block, a single
+            // long word as it is.
             if (towar.Nazwa.Length > width)
             {
                 String[] words = towar.Nazwa.Split(' ');
@@ -347,6 +347,11 @@ namespace Zalvolia.Drukarka
             nazwa_wiersz2 = nazwa_wiersz2.TrimEnd(' ');
             nazwa_wiersz3 = nazwa_wiersz3.TrimEnd(' ');
 
+            // A field block of the line width with up to three lines, broken at \&.
+            String nazwa_pole = "^FD" + towar.Nazwa;
+            if (nazwa_wiersz1 != "")
+                nazwa_pole = "^FB" + _width + ",3,0,L,0^FD" + nazwa_wiersz1 + "\\&" + nazwa_wiersz2 + "\\&" + nazwa_wiersz3;
+
             String script = "";
             try
             {
@@ -365,31 +370,31 @@ namespace Zalvolia.Drukarka
                     // calculation above, before this point is reached.
                     if (PrintPar.ET_Nazwa_Size == 0)
                     {
-                        script += "^AA" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AA" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 1)
                     {
-                        script += "^AB" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AB" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 2)
                     {
-                        script += "^AC" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AC" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 3)
                     {
-                        script += "^AE" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AE" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 4)
                     {
-                        script += "^AF" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AF" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 5)
                     {
-                        script += "^AG" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AG" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                     if (PrintPar.ET_Nazwa_Size == 6)
                     {
-                        script += "^AH" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + "^FD" + towar.Nazwa + "^FS\r\n";
+                        script += "^AH" + "^FO" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width + nazwa_pole + "^FS\r\n";
                     }
                 }
 
@@ -481,10 +486,10 @@ namespace Zalvolia.Drukarka
             width = (Int32)decimal.Divide(_width, fnt_width[PrintPar.ET_Nazwa_Size]);
             if (towar.Nazwa.Length > width)
             {
-                twowierszenazwa = true;
                 String[] words = towar.Nazwa.Split(' ');
                 if (words.Length > 1)
                 {
+                    twowierszenazwa = true;
                     int number = 0;
                     for (int i = 0; i < words.Length; i++)
                     {

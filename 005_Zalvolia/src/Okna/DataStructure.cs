@@ -270,10 +270,9 @@ namespace Zalvolia.Okna
                 Parametry.FormatTowary = temp;
                 Parametry.SeparatorTowary = Separator;
                 #region SQL              
-                // The query is stored only while the checkbox is ticked. Unticking it leaves the
-                // previously stored query in place.
-                if (checkBox1.Checked)
-                    Parametry.SQLQUERY_Towary = textBox1.Text;
+                // The query is stored only while the checkbox is ticked. Unticking it clears the
+                // stored query, which switches the SQL import off.
+                Parametry.SQLQUERY_Towary = checkBox1.Checked ? textBox1.Text : "";
                 #endregion SQL
             }
             if (RodzajDanych == "D")
@@ -318,8 +317,7 @@ namespace Zalvolia.Okna
                 Parametry.FormatKontrahenci = temp;
                 Parametry.SeparatorKontrahenci = Separator;
                 #region SQL
-                if (checkBox1.Checked)
-                    Parametry.SQLQUERY_Kontrahenci = textBox1.Text;
+                Parametry.SQLQUERY_Kontrahenci = checkBox1.Checked ? textBox1.Text : "";
                 #endregion SQL
             }
         }
@@ -411,17 +409,18 @@ namespace Zalvolia.Okna
             try
             {
                 // The length entry is removed before the field because its position is taken from
-                // listBox1's selection, which is lost once the field is removed. With no selection
-                // the index is -1, the lookup throws, and the catch leaves both lists unchanged.
+                // listBox1's selection, which is lost once the field is removed. Both are removed
+                // by position, so equal entries elsewhere stay. With no selection the index is -1,
+                // RemoveAt throws, and the catch leaves both lists unchanged.
                 if (RodzajDanych == "D")
                 {
-                    listBox2.Items.Remove(listBox2.Items[listBox1.SelectedIndex]);
+                    listBox2.Items.RemoveAt(listBox1.SelectedIndex);
                 }
                 if (RodzajDanych == "KO")
                 {
-                    listBox2.Items.Remove(listBox2.Items[listBox1.SelectedIndex]);
+                    listBox2.Items.RemoveAt(listBox1.SelectedIndex);
                 }
-                listBox1.Items.Remove(listBox1.SelectedItem);
+                listBox1.Items.RemoveAt(listBox1.SelectedIndex);
             }
             catch { }
         }
@@ -556,9 +555,9 @@ namespace Zalvolia.Okna
                 System.IO.StreamReader myFile = System.IO.File.OpenText(openFileDialog1.FileName);
                 while (myFile.EndOfStream == false)
                 {
-                    // ReadLine drops line breaks, so the lines are joined with nothing between
+                    // ReadLine drops line breaks, so the lines are joined with a space between
                     // them.
-                    data += myFile.ReadLine();
+                    data += (data == "" ? "" : " ") + myFile.ReadLine();
                 }
                 myFile.Close();
             }
@@ -655,6 +654,8 @@ namespace Zalvolia.Okna
             { }
             #endregion execute
             cmnd.Dispose();
+            conn.Close();
+            conn.Dispose();
             Cursor.Current = Cursors.Default;
             Cursor.Hide();
             if (test_succesfull)

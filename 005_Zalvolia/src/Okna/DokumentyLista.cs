@@ -271,6 +271,7 @@ namespace Zalvolia.Okna
                     command2.Parameters.AddWithValue("@id_dokument", int.Parse(temp_item.SubItems[1].Text));
 
                     SqlCeTransaction trans = Program.ConnectionCE.BeginTransaction();
+                    command.Transaction = command2.Transaction = trans;
                     try
                     {
                         command.ExecuteNonQuery();
@@ -452,6 +453,7 @@ namespace Zalvolia.Okna
                     command2.Parameters.AddWithValue("@id_dokument", int.Parse(temp_item.SubItems[1].Text));
 
                     SqlCeTransaction trans = Program.ConnectionCE.BeginTransaction();
+                    command.Transaction = command2.Transaction = trans;
                     try
                     {
                         command.ExecuteNonQuery();
@@ -504,6 +506,7 @@ namespace Zalvolia.Okna
                 command.Parameters.AddWithValue("@id_dokument", int.Parse(temp_item.SubItems[1].Text));
                 command2.Parameters.AddWithValue("@id_dokument", int.Parse(temp_item.SubItems[1].Text));
                 SqlCeTransaction trans = Program.ConnectionCE.BeginTransaction();
+                command.Transaction = command2.Transaction = trans;
                 try
                 {
                     command.ExecuteNonQuery();
@@ -906,11 +909,23 @@ namespace Zalvolia.Okna
             // Odczyt z aktywnego folderu
             string appFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             appFolder = System.IO.Path.Combine(appFolder, Parametry.LabelsTemplatesCatalogName);
-            // This template read has no try block. A missing file or an unsupported width throws
-            // out of this method.
-            System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
-            string tresc = file.ReadToEnd();
-            file.Close(); file.Dispose();
+            // A missing file or an unsupported width gives the same message as the CPCL template.
+            string tresc = string.Empty;
+            try
+            {
+                System.IO.StreamReader file = new System.IO.StreamReader(appFolder + @"\" + plikSzablonu,Encoding.ASCII);
+                tresc = file.ReadToEnd();
+                file.Close(); file.Dispose();
+            }
+            catch
+            {
+            }
+
+            if (tresc.Equals(string.Empty))
+            {
+                MessageBox.Show("Nie odnaleziono szablonu wydruku dokumentu.");
+                return string.Empty;
+            }
 
             // Pobieranie danych do wydruku
             this.Dokument.WczytajZBazy(dokumentId);
@@ -1636,7 +1651,6 @@ namespace Zalvolia.Okna
 
             while ((linia = file.ReadLine()) != null)
             {
-                cout_pasowanie++;
                 if (linia != "")
                 {
                     kol = linia.Split(separator[0]);
@@ -1652,6 +1666,8 @@ namespace Zalvolia.Okna
                             catch { }
                             if (nr_dok != "")
                             {
+                                // Only lines with a document number are counted, as IlePozycji is.
+                                cout_pasowanie++;
                                 // The header is reloaded from the database only when the document
                                 // number changes. Lines of one document that sit next to each
                                 // other therefore share one load.
@@ -1795,8 +1811,6 @@ namespace Zalvolia.Okna
                                 {
                                     PanelT.progressBar1.Value = cout_pasowanie;
                                     PanelT.progressBar1.Refresh();
-                                    // cout_pasowanie counts every line read, including empty ones,
-                                    // while IlePozycji counts only lines with a document number.
                                     PanelT.label_import.Text = (int)((decimal)cout_pasowanie / (decimal)wynik.IlePozycji * 100) + " %";
                                     PanelT.label_import.Refresh();
                                     Application.DoEvents();

@@ -717,10 +717,10 @@ namespace Zalvolia.Okna
             IPHostEntry ipEntry;
             try
             {
-                // On USB the configured default host name is resolved through DNS. On WiFi the
-                // address is taken as given from TransmisjaUserHost further down, so ipEntry stays
-                // null in that case.
-                if (Zalvolia.Parametry.TransmisjaUSB)
+                // On USB, stored or ticked in the window, the configured default host name is
+                // resolved through DNS. On WiFi the address is taken as given from
+                // TransmisjaUserHost further down, so ipEntry stays null in that case.
+                if (Zalvolia.Parametry.TransmisjaUSB || radioButton4.Checked)
                 {
                     ipEntry = System.Net.Dns.GetHostEntry(Host);
                 }
@@ -769,9 +769,7 @@ namespace Zalvolia.Okna
                 }
             }
             catch { }
-            // The radio buttons on the form override the stored USB/WiFi setting. If USB is
-            // checked while ipEntry is null, the exception is swallowed and SrvAdr keeps the value
-            // chosen above.
+            // The radio buttons on the form override the stored USB/WiFi setting.
             try
             {
                 if (radioButton4.Checked)
@@ -809,21 +807,23 @@ namespace Zalvolia.Okna
 
                     // Handshake phase. The host must first send a 256-byte command block. A read
                     // returning 0 bytes means the peer closed, and the catch reconnects after one
-                    // second. A partial read of 1 to 255 bytes neither breaks nor counts as a
-                    // retry, so the loop reads again into the same buffer from offset 0.
+                    // second. The block may arrive in parts: each read continues after the bytes
+                    // already received, and a partial read does not count as a retry.
+                    int odebrane = 0;
                     while (retryCount < 10)
                     {
                         try
                         {
                             int ret1 = 0;
-                            ret1 = myStream.Read(CommandBuffer, 0, 256);
+                            ret1 = myStream.Read(CommandBuffer, odebrane, 256 - odebrane);
                             if (ret1 == 0)
                             {
                                 throw new Exception();
                             }
                             else
                             {
-                                if (ret1 == 256)
+                                odebrane += ret1;
+                                if (odebrane == 256)
                                 {
                                     break; // from while
                                 }
@@ -838,6 +838,7 @@ namespace Zalvolia.Okna
                             myTcpCli = new TcpClient();
                             myTcpCli.Connect(SrvAdr, Zalvolia.Parametry.TransmisjaDefaultPort);
                             myStream = myTcpCli.GetStream();
+                            odebrane = 0;
                             retryCount++;
                         }
                     }
@@ -1689,7 +1690,6 @@ namespace Zalvolia.Okna
             DokumentClass doc=new DokumentClass();
             while((wiersz=file1.ReadLine())!=null)
             {
-                LineCount++;
                 if(wiersz=="") { continue; }
                 string[] splitArray=wiersz.Split(separator[0]);
                 if(splitArray==null || splitArray.Length==0)
@@ -1704,6 +1704,8 @@ namespace Zalvolia.Okna
                 catch
                 { }
                 if(nrdok=="") { continue; }
+                // Only lines with a document number are counted, as in the first pass.
+                LineCount++;
                 // The document is reloaded from the database only when the number changes, so
                 // lines of the same document are expected to be consecutive for this to reload
                 // once per document.
@@ -2698,8 +2700,7 @@ namespace Zalvolia.Okna
 							
                                 // Column values are joined with their default text form, so a NULL
                                 // becomes an empty field and decimals follow the device culture.
-                                // The separator is written exactly as stored. "[TAB]" is not
-                                // converted here, unlike in the importers.
+                                // "[TAB]" was turned into a tab above, as the importers read it.
                                 line=line+reader[d]+separator;
                             }
                             else
