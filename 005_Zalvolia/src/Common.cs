@@ -837,6 +837,8 @@ namespace Zalvolia
                 }
                 sw.WriteLine(wiersz);
             }
+            sda.Close();
+            cmd.Dispose();
 
             dtn.Dispose();
             sw.Close();
@@ -858,6 +860,7 @@ namespace Zalvolia
             cmd2.Parameters.AddWithValue("@id_dokument", id);
 
             SqlCeTransaction tran = Program.ConnectionCE.BeginTransaction();
+            cmd1.Transaction = cmd2.Transaction = tran;
 
             try
             {
@@ -1072,9 +1075,7 @@ namespace Zalvolia
                 // NoSuchHostKnown is returned.
                 if (Parametry.TransmisjaUSB)
                 {
-                    // If this lookup throws, the surrounding catch swallows the exception and
-                    // serw_addr stays empty, so the Connect below fails and the call ends as
-                    // Unknown.
+                    // If this lookup throws, the surrounding catch returns NoSuchHostKnown.
                     serverIP = System.Net.Dns.GetHostEntry(Parametry.TransmisjaDefaultHost);
                     try
                     {
@@ -1093,6 +1094,7 @@ namespace Zalvolia
             }
             catch
             {
+                return enumTransmissionErrorCode.NoSuchHostKnown;
             }
 
             Stream fileStream = null;
@@ -1356,6 +1358,7 @@ namespace Zalvolia
             }
             catch
             {
+                return enumTransmissionErrorCode.NoSuchHostKnown;
             }
 
             Stream fileStream = null;

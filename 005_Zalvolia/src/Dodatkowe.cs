@@ -362,19 +362,21 @@ namespace Zalvolia
             string D5 = "00";
             string D6 = "00";
             string ret;
+            // One reading of the clock for all parts.
+            DateTime teraz = DateTime.Now;
             // Each part is zero-padded to two digits by prefixing "00" and keeping the last two
             // characters. For example, month 3 becomes "003" and then "03". With czas true, the
             // result looks like 2024-03-05_091507.
-            D1 = D1 + DateTime.Now.Year.ToString();
-            D2 = D2 + DateTime.Now.Month.ToString();
+            D1 = D1 + teraz.Year.ToString();
+            D2 = D2 + teraz.Month.ToString();
             D2 = D2.Substring(D2.Length - 2, 2);
-            D3 = D3 + DateTime.Now.Day.ToString();
+            D3 = D3 + teraz.Day.ToString();
             D3 = D3.Substring(D3.Length - 2, 2);
-            D4 = D4 + DateTime.Now.Hour.ToString();
+            D4 = D4 + teraz.Hour.ToString();
             D4 = D4.Substring(D4.Length - 2, 2);
-            D5 = D5 + DateTime.Now.Minute.ToString();
+            D5 = D5 + teraz.Minute.ToString();
             D5 = D5.Substring(D5.Length - 2, 2);
-            D6 = D6 + DateTime.Now.Second.ToString();
+            D6 = D6 + teraz.Second.ToString();
             D6 = D6.Substring(D6.Length - 2, 2);
             if(czas)
                 ret = D1 + "-" + D2 + "-" + D3 + "_" +D4 + D5 + D6;

@@ -422,10 +422,10 @@ namespace Zalvolia
                 transaction.Rollback();
                 ret = false;
             }
-            // This runs even when the transaction rolled back. Only WZ and FS subtract here; types
+            // This runs only when the transaction was committed. Only WZ and FS subtract here; types
             // other than PZ, FZ, WZ and FS leave stock unchanged. The quantity of the removed rows
             // is not reversed, only the new quantity is applied.
-            if (Parametry.AktualizujStanMagazynu && !Kompletacja && TypDokumentu != "INW" && TypDokumentu != "---")
+            if (ret && Parametry.AktualizujStanMagazynu && !Kompletacja && TypDokumentu != "INW" && TypDokumentu != "---")
             {       
                 SqlCeCommand commandStan = new SqlCeCommand("", Program.ConnectionCE);
                 if (TypDokumentu == "PZ" || TypDokumentu == "FZ")

@@ -547,10 +547,13 @@ namespace Zalvolia.Drukarka
                         // in the command.
                         script += "T" + PrintPar.ET_Nazwa_Left * max_width + "," + PrintPar.ET_Nazwa_Top * max_width +
                             "," + PrintPar.ET_Nazwa_Size + ",0,0,0,0,N,N,\'" + nazwa_wiersz1.Replace("\'","")+"\'\r\n";
-                        // The second line is placed one font height below the first. Only two name
-                        // lines are sent, so any text in nazwa_wiersz3 is not printed.
+                        // The second line is placed one font height below the first, and a third
+                        // line one more below.
                         script += "T" + PrintPar.ET_Nazwa_Left * max_width + "," + (PrintPar.ET_Nazwa_Top * max_width + fnt_height[PrintPar.ET_Nazwa_Size]) +
                             "," + PrintPar.ET_Nazwa_Size + ",0,0,0,0,N,N,\'" + nazwa_wiersz2.Replace("\'", "") + "\'\r\n";
+                        if (nazwa_wiersz3 != "")
+                            script += "T" + PrintPar.ET_Nazwa_Left * max_width + "," + (PrintPar.ET_Nazwa_Top * max_width + 2 * fnt_height[PrintPar.ET_Nazwa_Size]) +
+                                "," + PrintPar.ET_Nazwa_Size + ",0,0,0,0,N,N,\'" + nazwa_wiersz3.Replace("\'", "") + "\'\r\n";
                     }
                     else
                     {

@@ -424,6 +424,7 @@ namespace Zalvolia.Okna
             // point and stays on the device.
             if (converted_filename == "")
             {
+                this.panel1.Visible = false;
                 MessageBox.Show("Nie zdefiniowano nazwy pliku wyjściowego z dokumentem");
                 return;
             }
@@ -610,6 +611,7 @@ namespace Zalvolia.Okna
                     {
                         item.SubItems.Add(reader.GetDateTime(1 + i).ToString("yyyy-MM-dd"));
                     }
+                    else
                         item.SubItems.Add(reader[1 + i].ToString());
                 }
                 //zmiana koloru pozycji
