@@ -1139,9 +1139,9 @@ namespace Zalvolia
                 catch
                 {
                     // On every failed read the connection is torn down and rebuilt after a
-                    // one-second pause, and the block is read again from its start. After 10 such attempts the loop ends. If the reconnect
-                    // itself throws, the exception escapes to the outer catch and is reported as
-                    // Unknown, not Timeout.
+                    // one-second pause, and the block is read again from its start. After 10 such
+                    // attempts the loop ends. If the reconnect itself throws, the exception escapes
+                    // to the outer catch and is reported as Unknown, not Timeout.
                     netStream.Flush();
                     netStream.Close();
                     client.Close();

@@ -169,8 +169,8 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
         }
 
         /// <summary>
-        /// Disable runs first so the pending read is cancelled before the reader is disabled and
-        /// released.
+        /// Disable runs first so the pending read is cancelled before StopAndDisableReader
+        /// disables and releases the reader.
         /// </summary>
         public void Dispose()
         {
@@ -178,9 +178,7 @@ namespace Lorrerio.DeviceInfo.Info.Scanner
             if (_symbolBarcodeReader != null)
             {
                 _symbolBarcodeReaderData.Dispose();
-                _symbolBarcodeReader.Actions.Disable();
-                _symbolBarcodeReader.Dispose();
-                _symbolBarcodeReader = null;
+                StopAndDisableReader();
             }
 
             if (GoodReadEvent != null)
