@@ -309,7 +309,7 @@ namespace Velrara.API
         {
             // On a 32-bit device ToInt64 sign-extends the result, so a value with the top bit set
             // comes back negative.
-            return ((IntPtr)DecodeWrapApi.Unmanaged_DecodeTestParams(paramArray, paramArray.Length)).ToInt64();
+            return DecodeWrapApi.Unmanaged_DecodeTestParams(paramArray, paramArray.Length).ToInt64();
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace Velrara.API
     internal class WinCEApi
     {
         // Win32 constants
-        public const long ERROR_SUCCESS = (long)0x00000000;
+        public const long ERROR_SUCCESS = 0x00000000;
         public const int INVALID_HANDLE_VALUE = -1;
         public const uint WAIT_OBJECT_0 = 0x00;
         public const uint WAIT_ABANDONED = 0x080;

@@ -59,8 +59,7 @@ namespace Velrara.API
             // The path is passed as a StringBuilder, so it is marshalled as a writable buffer of
             // the path's length.
             StringBuilder path = new StringBuilder(keyMapPath);
-            int error = DeviceWrapApi.Unmanaged_KeybdLoadKeymap(path);
-            return (KbdRemapError)error;
+            return (KbdRemapError)DeviceWrapApi.Unmanaged_KeybdLoadKeymap(path);
         }
 
         /// <summary>
@@ -216,7 +215,7 @@ namespace Velrara.API
                 System.Runtime.InteropServices.GCHandle.Alloc(h, System.Runtime.InteropServices.GCHandleType.Pinned);
             bool retValue = DeviceWrapApi.Unmanaged_DeviceGetTouchScreenEnable(h);
             if (retValue == true)
-                enabled = (false == (System.Runtime.InteropServices.Marshal.ReadInt32(h) == 0));
+                enabled = System.Runtime.InteropServices.Marshal.ReadInt32(h) != 0;
             hGC.Free();
 
             WinCEApi.FreeHLocal(h);
@@ -739,9 +738,7 @@ namespace Velrara.API
 
             if (retValue == true)
             {
-                int iStatus = 0;
-                iStatus = System.Runtime.InteropServices.Marshal.ReadInt32(pStatus);
-                status = false == (0 == iStatus);
+                status = System.Runtime.InteropServices.Marshal.ReadInt32(pStatus) != 0;
             }
             gHandle.Free();
 
