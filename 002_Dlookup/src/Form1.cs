@@ -201,7 +201,7 @@ namespace Dlookup
 
 			// Delete database
 			
-			string sciezka = Application.StartupPath.ToString() + "\\towary.sdf";
+			string sciezka = Application.StartupPath + "\\towary.sdf";
 			if (System.IO.File.Exists(sciezka))
 				System.IO.File.Delete(sciezka);
 			
@@ -701,7 +701,7 @@ namespace Dlookup
 
 			// Delete database
 			
-			string sciezka = Application.StartupPath.ToString() + "\\towary.sdf";
+			string sciezka = Application.StartupPath + "\\towary.sdf";
 			if (System.IO.File.Exists(sciezka))
 				System.IO.File.Delete(sciezka);
 			

@@ -14,7 +14,7 @@ namespace Dlookup.Tools
         public static Dlookup.Model.Parameters Do()
         {
             Dlookup.Model.Parameters results = new Model.Parameters();
-            string nazwaplikukonfiguracyjnego = Application.StartupPath.ToString() + @"\novitaryzatorconfig.txt";
+            string nazwaplikukonfiguracyjnego = Application.StartupPath + @"\novitaryzatorconfig.txt";
 
             //Sprawdzenie czy plik istnieje, jak nie zakoncz dzialanie
             if (!File.Exists(nazwaplikukonfiguracyjnego))

@@ -17,7 +17,7 @@ namespace Dlookup.Tools
         public static Dlookup.Model.Profil Do(string nazwa)
         {
             Dlookup.Model.Profil results = new Dlookup.Model.Profil();
-            string nazwaplikukonfiguracyjnego = Application.StartupPath.ToString() + @"\profile\" + nazwa + ".ngp";
+            string nazwaplikukonfiguracyjnego = Application.StartupPath + @"\profile\" + nazwa + ".ngp";
 
             if (!File.Exists(nazwaplikukonfiguracyjnego))
                 return null;
