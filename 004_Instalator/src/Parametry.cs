@@ -128,9 +128,8 @@ namespace Instalator
                 TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
                 MD5CryptoServiceProvider hashMD5 = new MD5CryptoServiceProvider();
                 byte[] byteHash, byteBuff;
-                string strTempKey = strKey;
 
-                byteHash = hashMD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strTempKey));
+                byteHash = hashMD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strKey));
                 hashMD5 = null;
                 des.Key = byteHash;
                 des.Mode = CipherMode.ECB;
@@ -158,9 +157,8 @@ namespace Instalator
                 TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
                 MD5CryptoServiceProvider hashMD5 = new MD5CryptoServiceProvider();
                 byte[] byteHash, byteBuff;
-                string strTempKey = strKey;
 
-                byteHash = hashMD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strTempKey));
+                byteHash = hashMD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strKey));
                 hashMD5 = null;
                 des.Key = byteHash;
                 des.Mode = CipherMode.ECB;
