@@ -44,12 +44,7 @@ namespace Lorrerio.DeviceInfo.Info
 			int sum = 0;
 			foreach (Byte mac in macAdress)
 			{
-				try
-				{
-					int i = Int32.Parse(mac.ToString());
-					sum += i;
-				}
-				catch { }
+				sum += mac;
 			}
 			if (sum > 0)
 				result = true;
