@@ -395,7 +395,7 @@ namespace Zalvolia.Okna
 
 			if (Dokument.Kompletacja==true)
 			{
-				ep.TrybDodawania=enumTTRybEdycji.EdycjaKompletacji;
+				ep.TrybDodawania=enumTTrybEdycji.EdycjaKompletacji;
 				if (ep.ShowDialog()==DialogResult.OK)
 				{
 					pc=ep.pozycja;
@@ -405,7 +405,7 @@ namespace Zalvolia.Okna
 			}
 			else
 			{
-				ep.TrybDodawania=enumTTRybEdycji.EdycjaDokumentu;
+				ep.TrybDodawania=enumTTrybEdycji.EdycjaDokumentu;
 				if (ep.ShowDialog()==DialogResult.OK)
 				{
                     // The change in quantity is passed with the document type so Update can adjust

@@ -13,7 +13,7 @@ namespace Zalvolia.Okna
     public class EdycjaPozycji : Form
     {
         public PozycjaClass pozycja;
-        public enumTTRybEdycji TrybDodawania = enumTTRybEdycji.EdycjaDokumentu;
+        public enumTTrybEdycji TrybDodawania = enumTTrybEdycji.EdycjaDokumentu;
         private Label labelKod;
         private Label labelNazwa;
         private TextBox textBoxNazwa;
@@ -93,7 +93,7 @@ namespace Zalvolia.Okna
             this.textBoxCena.Text = pozycja.Cena.ToString(CultureInfo.CurrentCulture);
             this.textBoxIlosc.Text = pozycja.Ilosc.ToString(CultureInfo.CurrentCulture);
             // W kompletacji zmienia się tylko ilość zebrana; ilość oczekiwana jest obok.
-            bool kompletacja = TrybDodawania == enumTTRybEdycji.EdycjaKompletacji;
+            bool kompletacja = TrybDodawania == enumTTrybEdycji.EdycjaKompletacji;
             this.textBoxNazwa.ReadOnly = this.textBoxCena.ReadOnly = kompletacja;
             this.labelMaByc.Text = kompletacja ? "Ma być: " + pozycja.IloscKompletacja.ToString(CultureInfo.CurrentCulture) : "";
             this.textBoxIlosc.Focus();

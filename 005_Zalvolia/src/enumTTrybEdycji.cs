@@ -3,7 +3,7 @@ namespace Zalvolia
     /// <summary>
     /// Editing mode codes, starting at 1.
     /// </summary>
-    public enum enumTTRybEdycji
+    public enum enumTTrybEdycji
     {
         EdycjaDokumentu = 1,
 

@@ -3,7 +3,7 @@ namespace Zalvolia
     /// <summary>
     /// Screen layouts supported; values start at 1, so zero means none set.
     /// </summary>
-    public enum enumDispalySize
+    public enum enumDisplaySize
     {
         QVGA = 1,
         VGA = 2,
