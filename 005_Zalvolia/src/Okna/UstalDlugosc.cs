@@ -37,7 +37,7 @@ namespace Zalvolia.Okna
             this.textBox1.Text = wartosc_domyslna;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void ANULUJ_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
             base.Close();
@@ -58,7 +58,7 @@ namespace Zalvolia.Okna
             // box and the form, so these keys work wherever focus is.
             if (e.KeyChar == '\x001b')
             {
-                this.button1_Click(null, null);
+                this.ANULUJ_Click(null, null);
             }
             if (e.KeyChar == '\r')
             {
@@ -88,46 +88,46 @@ namespace Zalvolia.Okna
             this.ANULUJ.BackColor = Color.White;
             this.ANULUJ.Location = new Point(6, 240);
             this.ANULUJ.Name = "aNULUJ";
-            this.ANULUJ.Size = new Size(0x48, 0x20);
+            this.ANULUJ.Size = new Size(72, 32);
             this.ANULUJ.TabIndex = 0;
             this.ANULUJ.Text = "Anuluj";
-            this.ANULUJ.Click += new EventHandler(this.button1_Click);
+            this.ANULUJ.Click += new EventHandler(this.ANULUJ_Click);
             this.ANULUJ.KeyPress += new KeyPressEventHandler(this.KeyPressed);
             this.button2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.button2.BackColor = Color.White;
-            this.button2.Location = new Point(0xa1, 240);
+            this.button2.Location = new Point(161, 240);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(0x48, 0x20);
+            this.button2.Size = new Size(72, 32);
             this.button2.TabIndex = 1;
             this.button2.Text = "OK";
             this.button2.Click += new EventHandler(this.button2_Click);
             this.button2.KeyPress += new KeyPressEventHandler(this.KeyPressed);
             this.pictureBox1.Anchor = AnchorStyles.Bottom;
-            this.pictureBox1.Location = new Point(0x5f, 240);
+            this.pictureBox1.Location = new Point(95, 240);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0x30, 0x20);
+            this.pictureBox1.Size = new Size(48, 32);
             this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
             this.pictureBox1.Click += new EventHandler(this.pictureBox1_Click);
             this.label1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.label1.Font = new Font("Tahoma", 9f, FontStyle.Regular);
             this.label1.Location = new Point(6, 14);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0xe4, 0x34);
+            this.label1.Size = new Size(228, 52);
             this.label1.Text = "prompt";
             this.label1.TextAlign = ContentAlignment.TopCenter;
             this.textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBox1.Font = new Font("Tahoma", 12f, FontStyle.Bold);
-            this.textBox1.Location = new Point(5, 0x4d);
+            this.textBox1.Location = new Point(5, 77);
             this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new Size(0xe4, 0x1a);
+            this.textBox1.Size = new Size(228, 26);
             this.textBox1.TabIndex = 5;
             this.textBox1.Text = "textBox1";
             this.textBox1.KeyPress += new KeyPressEventHandler(this.KeyPressed);
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            this.BackColor = Color.FromArgb(0xdf, 0xdf, 0xdf);
-            this.ClientSize = new Size(0xee, 0x127);
+            this.BackColor = Color.FromArgb(223, 223, 223);
+            this.ClientSize = new Size(238, 295);
             base.Controls.Add(this.textBox1);
             base.Controls.Add(this.label1);
             base.Controls.Add(this.pictureBox1);

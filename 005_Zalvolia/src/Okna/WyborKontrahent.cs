@@ -46,9 +46,9 @@ namespace Zalvolia.Okna
             this.buttonAnuluj.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.buttonAnuluj.BackColor = Color.White;
             this.buttonAnuluj.Font = new Font("Tahoma", 11F, FontStyle.Regular);
-            this.buttonAnuluj.Location = new Point(3, 0x114);
+            this.buttonAnuluj.Location = new Point(3, 276);
             this.buttonAnuluj.Name = "buttonAnuluj";
-            this.buttonAnuluj.Size = new Size(0x4b, 0x29);
+            this.buttonAnuluj.Size = new Size(75, 41);
             this.buttonAnuluj.TabIndex = 3;
             this.buttonAnuluj.Text = "Wróć";
             this.buttonAnuluj.Visible = false;
@@ -59,9 +59,9 @@ namespace Zalvolia.Okna
             this.buttonWybierz.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.buttonWybierz.BackColor = Color.White;
             this.buttonWybierz.Font = new Font("Tahoma", 11F, FontStyle.Regular);
-            this.buttonWybierz.Location = new Point(0x2c, 0x38);
+            this.buttonWybierz.Location = new Point(44, 56);
             this.buttonWybierz.Name = "buttonWybierz";
-            this.buttonWybierz.Size = new Size(0x98, 0x33);
+            this.buttonWybierz.Size = new Size(152, 51);
             this.buttonWybierz.TabIndex = 0;
             this.buttonWybierz.Text = "Szukaj";
             this.buttonWybierz.Click += new EventHandler(buttonWybierz_Click);
@@ -71,35 +71,35 @@ namespace Zalvolia.Okna
             this.buttonPomin.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.buttonPomin.BackColor = Color.White;
             this.buttonPomin.Font = new Font("Tahoma", 11F, FontStyle.Regular);
-            this.buttonPomin.Location = new Point(0x2c, 0x77);
+            this.buttonPomin.Location = new Point(44, 119);
             this.buttonPomin.Name = "buttonPomin";
-            this.buttonPomin.Size = new Size(0x98, 0x33);
+            this.buttonPomin.Size = new Size(152, 51);
             this.buttonPomin.TabIndex = 1;
             this.buttonPomin.Text = "Pomiń";
-            this.buttonPomin.Click += new EventHandler(button2_Click);
+            this.buttonPomin.Click += new EventHandler(buttonPomin_Click);
             this.buttonPomin.GotFocus += new EventHandler(buttonGotFocus);
             this.buttonPomin.KeyPress += new KeyPressEventHandler(Dokumenty_KeyPress);
             this.buttonPomin.LostFocus += new EventHandler(buttonLostFocus);
             this.label1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.label1.BackColor = Color.White;
             this.label1.Font = new Font("Tahoma", 12F, FontStyle.Bold);
-            this.label1.Location = new Point(9, 0x12);
+            this.label1.Location = new Point(9, 18);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0xdf, 20);
+            this.label1.Size = new Size(223, 20);
             this.label1.Text = "Wybór kontrahenta";
             this.label1.TextAlign = ContentAlignment.TopCenter;
             this.label2.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.label2.Font = new Font("Tahoma", 10F, FontStyle.Bold);
-            this.label2.Location = new Point(2, 0xd3);
+            this.label2.Location = new Point(2, 211);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0xeb, 0x2e);
+            this.label2.Size = new Size(235, 46);
             this.label2.Text = "label2";
             this.buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.buttonOK.BackColor = Color.White;
             this.buttonOK.Font = new Font("Tahoma", 11F, FontStyle.Regular);
-            this.buttonOK.Location = new Point(0xa3, 0x114);
+            this.buttonOK.Location = new Point(163, 276);
             this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Size = new Size(0x4b, 0x29);
+            this.buttonOK.Size = new Size(75, 41);
             this.buttonOK.TabIndex = 2;
             this.buttonOK.Text = "OK";
             this.buttonOK.Visible = false;
@@ -110,7 +110,7 @@ namespace Zalvolia.Okna
             base.AutoScaleDimensions = new SizeF(96F, 96F);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             base.AutoScroll = true;
-            base.BackColor = Color.FromArgb(0xc0, 0xe0, 0xff);
+            base.BackColor = Color.FromArgb(192, 224, 255);
             this.ClientSize = new Size(240, 320);
             this.ControlBox = false;
             base.Controls.Add(this.buttonOK);
@@ -189,7 +189,7 @@ namespace Zalvolia.Okna
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonPomin_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
             base.Close();
