@@ -108,8 +108,7 @@ namespace Zalvolia.Okna
 			this.panel1.Height = this.ET_Height * this.wspolczynnik;
 			// Centres the scaled label horizontally within the 240-pixel preview; 50 wide at
 			// factor 4 gives (240-200)/2=20.
-			int num = (this.max_size - this.panel1.Width) / 2;
-			this.panel1.Left = num;
+			this.panel1.Left = (this.max_size - this.panel1.Width) / 2;
 			this.pictureBox1.Left = this.ET_Barcode_Left * this.wspolczynnik;
 			this.pictureBox1.Top = this.ET_Barcode_Top * this.wspolczynnik;
 			this.pictureBox1.Height = this.ET_Barcode_Height * this.wspolczynnik;
@@ -117,22 +116,21 @@ namespace Zalvolia.Okna
 			// percent. Other values keep the previous width.
 			if (this.ET_Barcode_Size == 0)
 			{
-				this.pictureBox1.Width = (int)((double)this.panel1.Width * 0.5);
+				this.pictureBox1.Width = (int)(this.panel1.Width * 0.5);
 			}
 			if (this.ET_Barcode_Size == 1)
 			{
-				this.pictureBox1.Width = (int)((double)this.panel1.Width * 0.6);
+				this.pictureBox1.Width = (int)(this.panel1.Width * 0.6);
 			}
 			if (this.ET_Barcode_Size == 2)
 			{
-				this.pictureBox1.Width = (int)((double)this.panel1.Width * 0.7);
+				this.pictureBox1.Width = (int)(this.panel1.Width * 0.7);
 			}
 			if (this.ET_Barcode_Size == 3)
 			{
-				this.pictureBox1.Width = (int)((double)this.panel1.Width * 0.8);
+				this.pictureBox1.Width = (int)(this.panel1.Width * 0.8);
 			}
-			num = (this.max_size - this.panel1.Width) / 2;
-			this.label1.Left = num;
+			this.label1.Left = (this.max_size - this.panel1.Width) / 2;
 			// The barcode digits sit 2 pixels under the barcode image, so pictureBox1 must be
 			// placed first.
 			this.label1.Top = this.pictureBox1.Bottom + 2;

@@ -814,8 +814,7 @@ namespace Zalvolia.Okna
                     {
                         try
                         {
-                            int ret1 = 0;
-                            ret1 = myStream.Read(CommandBuffer, odebrane, 256 - odebrane);
+                            int ret1 = myStream.Read(CommandBuffer, odebrane, 256 - odebrane);
                             if (ret1 == 0)
                             {
                                 throw new Exception();
